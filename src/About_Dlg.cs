@@ -224,10 +224,10 @@ namespace ObdaNor
                 default: fileName = "ObdaNor.Res.LangStr.en"; break;
             }
 
-			// The table actually loaded comes from MainForm.AllLanguageSetting. From the switch
+			// The table actually loaded comes from SP3.AllLanguageSetting. From the switch
 			// above, only RTLactive takes effect.
-			fileName = MainForm.AllLanguageSetting;
-			System.Resources.ResourceManager LML = new System.Resources.ResourceManager(fileName, typeof(MainForm).Assembly);
+			fileName = SP3.AllLanguageSetting;
+			System.Resources.ResourceManager LML = new System.Resources.ResourceManager(fileName, typeof(SP3).Assembly);
 
 		  // GetString returns null for a missing key, so the ToString calls below throw. Any
 		  // failure in this block falls back to the English texts in the catch.
@@ -247,7 +247,7 @@ namespace ObdaNor
                 Label_Date.Text = LML.GetString("Msg_D_NewUpdate", culture).ToString();
                 Label_Company.Text = "";
 				// The firmware value is shown in the company label.
-				Label_Company.Text = MainForm.firmwareValue;
+				Label_Company.Text = SP3.firmwareValue;
                 btn_OK.Text = LML.GetString("btnOK").ToString();
                 linkLabel1.Text = LML.GetString("Msg_D_searchNew").ToString();
 
@@ -255,7 +255,7 @@ namespace ObdaNor
                 linkLabel1.Links.Add(0, linkLabel1.Text.Length, "http://www.support-site.example/support");
 			}catch{
 				// The fallback always uses the English table, whatever the language setting is.
-				LML = new System.Resources.ResourceManager("ObdaNor.Res.LangStr.en", typeof(MainForm).Assembly);
+				LML = new System.Resources.ResourceManager("ObdaNor.Res.LangStr.en", typeof(SP3).Assembly);
 				this.Text = LML.GetString("Menu_About").ToString();
                 Label_SoftwareName.Text = "SP Driver";
 				Label_Version.Text = "Ver. 2.01 SP8 -C2 Beta1";

@@ -1,9 +1,37 @@
 namespace ObdaNor
 {
-    public partial class MainForm : System.Windows.Forms.Form
+    public partial class SP3 : System.Windows.Forms.Form
     {
         private static System.IntPtr HWND_TOP = System.IntPtr.Zero;
         public static int[,] RegionGainTemp = new int[5, 5];
+
+        /// <summary>
+        /// Base name of the language table, chosen from the current culture as Program.Main does.
+        /// </summary>
+        public static string AllLanguageSetting = LanguageTable(System.Globalization.CultureInfo.CurrentCulture.Name);
+        /// <summary>
+        /// The firmware text that About_Click stores before opening the About box.
+        /// </summary>
+        public static string firmwareValue { get { return Global.fwstring; } }
+        public static System.Drawing.Point MaskP1 { get { return Global.MaskP1; } set { Global.MaskP1 = value; } }
+        public static System.Drawing.Point MaskP2 { get { return Global.MaskP2; } set { Global.MaskP2 = value; } }
+        public static System.Drawing.Point MaskP3 { get { return Global.MaskP3; } set { Global.MaskP3 = value; } }
+        public static System.Drawing.Point MaskP4 { get { return Global.MaskP4; } set { Global.MaskP4 = value; } }
+        public static bool MaskSetingMode { get { return Global.MaskSetingMode; } set { Global.MaskSetingMode = value; } }
+        /// <summary>
+        /// Settings layout version, stored in bytes 7 to 9 of flash page 11.
+        /// </summary>
+        public byte[] Version = new byte[] { 2, 0, 1 };
+
+        private static string LanguageTable(string name)
+        {
+            string twoWord = name.Length < 2 ? "" : name.Substring(0, 2);
+            if (twoWord == "zh")
+                return "ObdaNor.Res.LangStr." + (name == "zh-CN" ? name : "zh-TW");
+            if (System.Array.IndexOf(new string[] { "en", "ja", "fr", "de", "es", "it", "ar", "ko", "pt", "ru", "nl", "sv", "pl", "tr" }, twoWord) >= 0)
+                return "ObdaNor.Res.LangStr." + twoWord;
+            return "ObdaNor.Res.LangStr.en";
+        }
 
         private class Global
         {

@@ -107,10 +107,10 @@ namespace ObdaNor
                     break;
             }
 
-            // The language chosen in MainForm decides the resource base name, whatever the switch
+            // The language chosen in SP3 decides the resource base name, whatever the switch
             // above picked.
-            AllStr = MainForm.AllLanguageSetting;
-            ResourceManager resources = new ResourceManager(AllStr, typeof(MainForm).Assembly);
+            AllStr = SP3.AllLanguageSetting;
+            ResourceManager resources = new ResourceManager(AllStr, typeof(SP3).Assembly);
             try
             {
                 Msg_Detect.Text = resources.GetString("Msg_Detect").ToString();
@@ -132,7 +132,7 @@ namespace ObdaNor
                 // Reached when a resource set is missing or a key returns null and ToString()
                 // throws. The English set is used, and the text box shows Msg_NG instead of the
                 // hint list.
-                resources = new ResourceManager("ObdaNor.Res.LangStr.en", typeof(MainForm).Assembly);
+                resources = new ResourceManager("ObdaNor.Res.LangStr.en", typeof(SP3).Assembly);
                 Msg_Detect.Text = resources.GetString("Msg_Detect").ToString();
                 btn_Exit.Text = resources.GetString("btnExit").ToString();
                 richTextBox_Warrning.Text = resources.GetString("Msg_NG").ToString();

@@ -41,7 +41,7 @@ namespace ObdaNor
                 Application.SetCompatibleTextRenderingDefault(false);
                 try
                 {
-                    Application.Run(new MainForm());
+                    Application.Run(new SP3());
                 }
                 catch (Exception e)
                 {
@@ -127,7 +127,7 @@ namespace ObdaNor
                             break;
                     }
 
-                    ResourceManager LangStr = new ResourceManager(xx, typeof(MainForm).Assembly);
+                    ResourceManager LangStr = new ResourceManager(xx, typeof(SP3).Assembly);
                     try
                     {
                         // The result is discarded. This call makes a missing resource set or key
@@ -142,7 +142,7 @@ namespace ObdaNor
                     catch
                     {
                         // If the English lookup also fails, the exception leaves Main.
-                        LangStr = new ResourceManager("ObdaNor.Res.LangStr.en", typeof(MainForm).Assembly);
+                        LangStr = new ResourceManager("ObdaNor.Res.LangStr.en", typeof(SP3).Assembly);
                         LangStr.GetString("Msg_Error").ToString();
                         msg = LangStr.GetString("Msg_Running").ToString();
                     }

@@ -1171,17 +1171,17 @@ namespace ObdaNor
         {
             // Source points are scaled down by 8 for the preview. srcX and srcY are divided as
             // floats and truncated, so 1000 becomes 125.
-            PreviewForm.srcp0 = new Point((int)(srcX[0] / 8f), (int)(srcY[0] / 8f));
-            PreviewForm.srcp1 = new Point((int)(srcX[1] / 8f), (int)(srcY[1] / 8f));
-            PreviewForm.srcp2 = new Point((int)(srcX[2] / 8f), (int)(srcY[2] / 8f));
-            PreviewForm.srcp3 = new Point((int)(srcX[3] / 8f), (int)(srcY[3] / 8f));
+            PreviewForm.MaskPoint0 = new Point((int)(srcX[0] / 8f), (int)(srcY[0] / 8f));
+            PreviewForm.MaskPoint1 = new Point((int)(srcX[1] / 8f), (int)(srcY[1] / 8f));
+            PreviewForm.MaskPoint2 = new Point((int)(srcX[2] / 8f), (int)(srcY[2] / 8f));
+            PreviewForm.MaskPoint3 = new Point((int)(srcX[3] / 8f), (int)(srcY[3] / 8f));
 
             // pts1 uses integer division, which truncates toward zero. For example, 1007 / 8 gives
             // 125.
-            PreviewForm.Rsrcp0 = new Point(pts1[0].X / 8, pts1[0].Y / 8);
-            PreviewForm.Rsrcp1 = new Point(pts1[1].X / 8, pts1[1].Y / 8);
-            PreviewForm.Rsrcp2 = new Point(pts1[2].X / 8, pts1[2].Y / 8);
-            PreviewForm.Rsrcp3 = new Point(pts1[3].X / 8, pts1[3].Y / 8);
+            PreviewForm.ReferencePoint0 = new Point(pts1[0].X / 8, pts1[0].Y / 8);
+            PreviewForm.ReferencePoint1 = new Point(pts1[1].X / 8, pts1[1].Y / 8);
+            PreviewForm.ReferencePoint2 = new Point(pts1[2].X / 8, pts1[2].Y / 8);
+            PreviewForm.ReferencePoint3 = new Point(pts1[3].X / 8, pts1[3].Y / 8);
         }
         #endregion
 
