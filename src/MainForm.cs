@@ -23,6 +23,148 @@ namespace ObdaNor
         /// </summary>
         public byte[] Version = new byte[] { 2, 0, 1 };
 
+        // Win32 constants the form uses (SetWindowPos flag, window class style, the message sent
+        // to the "Dual Pen White Board" window when all pens are up).
+        private const int SWP_SHOWWINDOW = 0x40;
+        private const int CP_NOCLOSE_BUTTON = 0x200;
+        private const uint WM_AP = 0x8018;
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern System.IntPtr FindWindow(string lpClassName, string lpWindowName);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern System.IntPtr SendMessage(System.IntPtr hWnd, uint Msg, System.IntPtr wParam, System.IntPtr lParam);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool SetWindowPos(System.IntPtr hWnd, System.IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
+
+        // Calibration: camera points (srcX/srcY, top-left, top-right, bottom-left, bottom-right),
+        // screen points (dstX/dstY), the stored points and flag of each aspect ratio, the warp.
+        private float[] srcX = new float[4];
+        private float[] srcY = new float[4];
+        private float[] dstX = new float[4];
+        private float[] dstY = new float[4];
+        private float[] srcX_43 = new float[4], srcY_43 = new float[4];
+        private float[] srcX_1609 = new float[4], srcY_1609 = new float[4];
+        private float[] srcX_1610 = new float[4], srcY_1610 = new float[4];
+        private float[] srcX_54 = new float[4], srcY_54 = new float[4];
+        private float[] srcX_else = new float[4], srcY_else = new float[4];
+        private int flag43, flag1609, flag1610, flag54, flagothers;
+        private int screenWidth, screenHeight;
+        private int ScreenWidthInflash, ScreenHeightInflash;
+        private float calibrationMargin = 0.1f;
+        private float calibrationMargin2 = 0.05f;
+        private Warper warper = new Warper();
+        private TweenLibrary tween1;
+        private bool cursorControl;
+        private bool IntoCalibration;
+        private bool ModuleCalibration;
+        private int calibrationState;
+        private int pointcount, pointcountrow, pointcountcol;
+
+        // Touch tracking: one point history per pen, the pens in use, their speeds and last points,
+        // and the raw camera coordinates of the latest frame.
+        private System.Collections.Generic.List<System.Drawing.Point> ePoint1 = new System.Collections.Generic.List<System.Drawing.Point>(), ePoint2 = new System.Collections.Generic.List<System.Drawing.Point>(),
+            ePoint3 = new System.Collections.Generic.List<System.Drawing.Point>(), ePoint4 = new System.Collections.Generic.List<System.Drawing.Point>(),
+            ePoint5 = new System.Collections.Generic.List<System.Drawing.Point>(), ePoint6 = new System.Collections.Generic.List<System.Drawing.Point>(),
+            ePoint7 = new System.Collections.Generic.List<System.Drawing.Point>(), ePoint8 = new System.Collections.Generic.List<System.Drawing.Point>(),
+            ePoint9 = new System.Collections.Generic.List<System.Drawing.Point>(), ePoint10 = new System.Collections.Generic.List<System.Drawing.Point>();
+        private bool pen1Use, pen2Use, pen3Use, pen4Use, pen5Use, pen6Use, pen7Use, pen8Use, pen9Use, pen10Use;
+        private bool oldPen1Use, oldPen2Use, oldPen3Use, oldPen4Use, oldPen5Use, oldPen6Use, oldPen7Use, oldPen8Use, oldPen9Use, oldPen10Use;
+        private double speed1, speed2, speed3, speed4, speed5, speed6, speed7, speed8, speed9, speed10;
+        private double oldspeed1, oldspeed2, oldspeed3, oldspeed4, oldspeed5, oldspeed6, oldspeed7, oldspeed8, oldspeed9, oldspeed10;
+        private System.Drawing.Point p1LastPoint, p2LastPoint, p3LastPoint, p4LastPoint, p5LastPoint, p6LastPoint, p7LastPoint, p8LastPoint, p9LastPoint, p10LastPoint;
+        private int newPenCount, oldPenCount;
+        private int x, y, x2, y2, x3, y3, x4, y4, x5, y5, x6, y6, x7, y7, x8, y8, x9, y9, x10, y10;
+        // Two fingers closer than this, in raw camera units, count as one.
+        private int fingerDistance = 20;
+        private bool touchDown, buttonDown, RKeyFlag;
+        private bool RightSideFlag, LeftSideFlag, TopSideFlag, BottomSideFlag;
+        private System.Drawing.PointF MouselastPoint, RKeyPoint;
+        private float wPx, wPy;
+        private bool MouseorPoint = false;
+        private bool TouchDeviceFlag = true;
+
+        // The camera module on USB HID, found by the VID and PID in its device path.
+        private string CompareDevice = "vid_f055&pid_5303";
+        private System.IntPtr OpenHIDHandle = System.IntPtr.Zero;
+        private Win32Api.HidCaps OpenCapabilities;
+        private System.Threading.Thread Read_Write_Thread;
+        private bool b_IsDeviceOn, b_HIDstart, b_IsPreviewOn, b_StartPreview, shutteropen, detectFlag;
+        private int Reloadcounter, finalsetting, offsetx, offsety, MThreshold, MExposure;
+        private int ScreenpoolingTimerCounter;
+        private string AppName = "ObdaNor";
+        private bool engmode, LaserONflag, MaskCeiling, DarkType, RTLactive;
+
+        // Touch-area masks, in camera units.
+        private System.Drawing.Point PreMaskP1, PreMaskP2, PreMaskP3, PreMaskP4;
+        private System.Drawing.Point DMaskP1, DMaskP2, DMaskP3, DMaskP4;
+        private System.Drawing.Point MaskPP1, MaskPP2, MaskPP3, MaskPP4;
+        private bool ManualMaskState, MaskAutoState, MaskCalibration, m_DownState, m_UPState, delayflag;
+        private int MaskAutoStep, MaskcalibrationState;
+        private float[] FinalMaskdstX = new float[4];
+        private float[] FinalMaskdstY = new float[4];
+        private float[] MaskM = new float[4];
+        private int stepoffset = 2;
+
+        // Image analysis for the automatic calibration and mask.
+        private System.Drawing.Bitmap _PointBmp, _noPointBmp, _PointSource, _noPointSource, result, FinalSource;
+        private System.Drawing.Bitmap m_ON_Bitmap, m_OFF_Bitmap;
+        private System.Drawing.Bitmap m_ALL_Bitmap = new System.Drawing.Bitmap(752, 480);
+        private int[,,] resultRGBData, copyResultRGBData, _PointRGBData, _noPointRGBData;
+        private System.Collections.Generic.List<System.Drawing.Point> centerPoint = new System.Collections.Generic.List<System.Drawing.Point>();
+        private System.Drawing.Point[] SaverectPoint1 = new System.Drawing.Point[4], SaverectPoint2 = new System.Drawing.Point[4],
+            SaverectPoint3 = new System.Drawing.Point[4], SaverectPoint4 = new System.Drawing.Point[4];
+        private System.Drawing.Point bufferPoint, startPoint, endPoint, endXPoint, flagPoint;
+        private System.Drawing.Point[] flagArr;
+        private int count, num, totalCenterPoint, movX, movY, startX, maxX, maxY, maxValue, searchSize, centerX, centerY;
+        private bool isStartXValue, frontceilingflag, RedoCaliflag;
+        private int maxAnalysisValue = 25;
+        private int keyValue = 60;
+        private int minXSearch, maxXSearch = 3008, maxYSearch = 1920;
+        private int starNum = 3, starSize = 3;
+        private int line_Length = 10;
+        private int Autocounter;
+        private float AutoX, AutoY;
+        private int AutoK, AutoK2, AutoK3, AutoK4;
+        private int[] LeftK = new int[4], RightK = new int[4];
+        private int K, K2;
+        private System.Drawing.Point[] pts1 = new System.Drawing.Point[4];
+        private System.Drawing.Point[] pts2;
+
+        // RM hotkey strip.
+        private int N;
+        private bool KeyState, Trigerflag, Delayflag;
+        private System.Drawing.Point HotKeyBuffer;
+        private System.Drawing.Point[] HotKeypoints = new System.Drawing.Point[10];
+        private int ONOFFRecord;
+        private System.Drawing.Drawing2D.GraphicsPath hotkeypath, hotkeypath2, hotkeypath3, hotkeypath4, hotkeypath5,
+            hotkeypath6, hotkeypath7, hotkeypath8, hotkeypath9, hotkeypath10;
+
+        // Laser-beam wizard.
+        private bool NewBarType, NewPage2Flag;
+
+        // Windows and controls built at run time.
+        private System.Windows.Forms.Form CalibrationForm, ImageCalibrationForm, HotkeyForm;
+        private MaskCalibrationForm MaskCalibrationForm;
+        private PreviewForm previewDialog;
+        private FullPreviewForm fullpreviewDialog;
+        private ThresholdForm thresholdDialog = new ThresholdForm();
+        private NPageOneForm NewPage1;
+        private NPageTwoForm NewPage2;
+        private NPageNew1Form NewPageNB1;
+        private NPageNew2Form NewPageNB2;
+        private System.Windows.Forms.Timer imagetimer, laserbeamimagetimer;
+        private System.Windows.Forms.Label DisplayText, DisplayTextA, DisplayTextB, DisplayTextCF, DisplayTextCF2, DisplayTextD, DisplayTextE;
+        private System.Windows.Forms.PictureBox target, target2, target3, target4, target5, target6, target7, target8, targetred, targetarrow;
+        private System.Windows.Forms.Button cancelBut;
+
+        // Texts from the language table.
+        private string AutoStr, Msg_MaskProcess, Msg_Maskpreviewlong, Msg_Calibration, Msg_CalibrationFinish, USBErrorStr;
+        private string resStr, resStr2, FWVersionStr, MenuON, MenuOFF, ToucgFunInfo, TouchOFFInfo, InstallMode, InstallInfo;
+        private string LaserexitStr, SensitivityStr;
+        private string P1SensorADStr, P1C1Str, P1C2Str, P1PurposeStr, P1ItemsStr, P1CheckStr, P1ScrewStr, P1GuideStr, P1onefourStr, P1NextStr, P1CancelStr;
+        private string P2SensorADStr, P2TitleStr, P2C1Str, P2C2Str, P2pageStr, P2BackStr;
+        private string P3pageStr, P3TitleRightStr, P3NewTitleStr, P3NewNoteStr, P3NewNote2Str, P3OldNoteStr, P3OldNote2Str;
+        private string P4pageStr, P4TitleRightStr, P4DoneStr, P4NewNoteStr, P4NewNote2Str, P4OldNoteStr, P4OldNote2Str;
+
         private static string LanguageTable(string name)
         {
             string twoWord = name.Length < 2 ? "" : name.Substring(0, 2);

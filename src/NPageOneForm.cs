@@ -7,7 +7,7 @@ using System.Management;
 
 namespace ObdaNor
 {
-	public class GuidanceForm : System.Windows.Forms.Form
+	public class NPageOneForm : System.Windows.Forms.Form
 	{	
 		
 		private System.Windows.Forms.GroupBox groupBox1;
@@ -23,6 +23,14 @@ namespace ObdaNor
 		public System.Windows.Forms.Button buttonNext;
 		public System.Windows.Forms.Panel panelguide;
 		public System.Windows.Forms.Label labelExit;
+		public System.Windows.Forms.Button buttonCancel;
+		public System.Windows.Forms.Label labelTitle;
+		public System.Windows.Forms.Label labelC1;
+		public System.Windows.Forms.Label labelC2;
+		public System.Windows.Forms.Label labelC3;
+		public System.Windows.Forms.Label labelC4;
+		public System.Windows.Forms.Label labelC5;
+		public System.Windows.Forms.Label labelpage;
 
 		
 		private System.ComponentModel.IContainer components;
@@ -46,7 +54,7 @@ namespace ObdaNor
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GuidanceForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NPageOneForm));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.buttonNext = new System.Windows.Forms.Button();
             this.buttonprevious = new System.Windows.Forms.Button();
@@ -56,6 +64,14 @@ namespace ObdaNor
             this.pictureBoxP1Right = new System.Windows.Forms.PictureBox();
             this.panelguide = new System.Windows.Forms.Panel();
             this.labelExit = new System.Windows.Forms.Label();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.labelTitle = new System.Windows.Forms.Label();
+            this.labelC1 = new System.Windows.Forms.Label();
+            this.labelC2 = new System.Windows.Forms.Label();
+            this.labelC3 = new System.Windows.Forms.Label();
+            this.labelC4 = new System.Windows.Forms.Label();
+            this.labelC5 = new System.Windows.Forms.Label();
+            this.labelpage = new System.Windows.Forms.Label();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxP1Left)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxP1Right)).BeginInit();
@@ -65,6 +81,7 @@ namespace ObdaNor
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.buttonNext);
+            this.groupBox1.Controls.Add(this.buttonCancel);
             this.groupBox1.Location = new System.Drawing.Point(247, 402);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(299, 66);
@@ -79,6 +96,15 @@ namespace ObdaNor
             this.buttonNext.TabIndex = 0;
             this.buttonNext.Text = "下一頁";
             this.buttonNext.UseVisualStyleBackColor = true;
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Location = new System.Drawing.Point(200, 17);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(88, 32);
+            this.buttonCancel.TabIndex = 1;
+            this.buttonCancel.Text = "取消";
+            this.buttonCancel.UseVisualStyleBackColor = true;
             // 
             // buttonprevious
             // 
@@ -129,6 +155,58 @@ namespace ObdaNor
             this.pictureBoxP1Right.TabIndex = 4;
             this.pictureBoxP1Right.TabStop = false;
             // 
+            // labelTitle
+            // 
+            this.labelTitle.AutoSize = true;
+            this.labelTitle.Location = new System.Drawing.Point(45, 20);
+            this.labelTitle.Name = "labelTitle";
+            this.labelTitle.Size = new System.Drawing.Size(0, 12);
+            this.labelTitle.TabIndex = 7;
+            // 
+            // labelpage
+            // 
+            this.labelpage.AutoSize = true;
+            this.labelpage.Font = new System.Drawing.Font("微軟正黑體", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            this.labelpage.Location = new System.Drawing.Point(740, 25);
+            this.labelpage.Name = "labelpage";
+            this.labelpage.Size = new System.Drawing.Size(0, 21);
+            this.labelpage.TabIndex = 8;
+            // 
+            // labelC1
+            // 
+            this.labelC1.Location = new System.Drawing.Point(45, 325);
+            this.labelC1.Name = "labelC1";
+            this.labelC1.Size = new System.Drawing.Size(330, 38);
+            this.labelC1.TabIndex = 9;
+            // 
+            // labelC2
+            // 
+            this.labelC2.Location = new System.Drawing.Point(45, 363);
+            this.labelC2.Name = "labelC2";
+            this.labelC2.Size = new System.Drawing.Size(330, 38);
+            this.labelC2.TabIndex = 10;
+            // 
+            // labelC3
+            // 
+            this.labelC3.Location = new System.Drawing.Point(390, 336);
+            this.labelC3.Name = "labelC3";
+            this.labelC3.Size = new System.Drawing.Size(400, 22);
+            this.labelC3.TabIndex = 11;
+            // 
+            // labelC4
+            // 
+            this.labelC4.Location = new System.Drawing.Point(390, 358);
+            this.labelC4.Name = "labelC4";
+            this.labelC4.Size = new System.Drawing.Size(400, 40);
+            this.labelC4.TabIndex = 12;
+            // 
+            // labelC5
+            // 
+            this.labelC5.Location = new System.Drawing.Point(552, 410);
+            this.labelC5.Name = "labelC5";
+            this.labelC5.Size = new System.Drawing.Size(238, 40);
+            this.labelC5.TabIndex = 13;
+            // 
             // panelguide
             // 
             this.panelguide.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -138,6 +216,13 @@ namespace ObdaNor
             this.panelguide.Controls.Add(this.labelP1Right);
             this.panelguide.Controls.Add(this.labelP1Left);
             this.panelguide.Controls.Add(this.groupBox1);
+            this.panelguide.Controls.Add(this.labelTitle);
+            this.panelguide.Controls.Add(this.labelpage);
+            this.panelguide.Controls.Add(this.labelC1);
+            this.panelguide.Controls.Add(this.labelC2);
+            this.panelguide.Controls.Add(this.labelC3);
+            this.panelguide.Controls.Add(this.labelC4);
+            this.panelguide.Controls.Add(this.labelC5);
             this.panelguide.Location = new System.Drawing.Point(0, 0);
             this.panelguide.Name = "panelguide";
             this.panelguide.Size = new System.Drawing.Size(795, 485);
@@ -177,7 +262,7 @@ namespace ObdaNor
         }
 		#endregion
 
-		public GuidanceForm()
+		public NPageOneForm()
 		{
 			InitializeComponent();
 		}
