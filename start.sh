@@ -19,4 +19,6 @@ if [ -z "$DISPLAY" ]; then
     echo "Running on Xvfb $DISPLAY (${SP3_SIZE:-1280x800})"
 fi
 cd src/bin/Debug/net48
-mono ObdaNor.exe "$@"
+mono ObdaNor.exe "$@" || true
+# The program restarts itself (Application.Restart) after some settings: wait for that copy too.
+while pgrep -f "mono ObdaNor.exe" >/dev/null; do sleep 1; done

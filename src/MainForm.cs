@@ -1,3 +1,10 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Resources;
+using System.Windows.Forms;
+
 namespace ObdaNor
 {
     public partial class SP3 : System.Windows.Forms.Form
@@ -164,6 +171,160 @@ namespace ObdaNor
         private string P2SensorADStr, P2TitleStr, P2C1Str, P2C2Str, P2pageStr, P2BackStr;
         private string P3pageStr, P3TitleRightStr, P3NewTitleStr, P3NewNoteStr, P3NewNote2Str, P3OldNoteStr, P3OldNote2Str;
         private string P4pageStr, P4TitleRightStr, P4DoneStr, P4NewNoteStr, P4NewNote2Str, P4OldNoteStr, P4OldNote2Str;
+
+        public SP3()
+        {
+            InitializeComponent();
+            LoadLanguageStrings();
+            screenWidth = Screen.PrimaryScreen.Bounds.Width;
+            screenHeight = Screen.PrimaryScreen.Bounds.Height;
+            // Touches are passed on to the system unless a tool turns this off.
+            checkBox1.Checked = true;
+            DeviceType_List.Items.Add("HID");
+            DeviceType_List.SelectedIndex = 0;
+            // The reading thread hands its reports to this window, so the handle must exist first.
+            CreateHandle();
+            ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
+            notifyIcon1.Icon = b_IsDeviceOn ? new Icon(GetType(), "Connect.ico") : Properties.Resources.Disconnect;
+            if (b_IsDeviceOn)
+            {
+                loadCalibrationData();
+                CheckScreenCaliFlag();
+                StartHID();
+            }
+            ReadHotKeysINI();
+            LaserONflag = TouchFunctionONOFF(true);
+        }
+
+        /// <summary>
+        /// Loads the texts of the chosen language table, or the English ones when that table or
+        /// one of its keys is missing.
+        /// </summary>
+        private void LoadLanguageStrings()
+        {
+            try
+            {
+                LoadLanguageStrings(new ResourceManager(AllLanguageSetting, typeof(SP3).Assembly));
+                RTLactive = AllLanguageSetting == "ObdaNor.Res.LangStr.ar";
+            }
+            catch
+            {
+                LoadLanguageStrings(new ResourceManager("ObdaNor.Res.LangStr.en", typeof(SP3).Assembly));
+            }
+        }
+
+        private void LoadLanguageStrings(ResourceManager LML)
+        {
+            AutoStr = LML.GetString("Menu_AutoCalibrationInfo").ToString();
+            resStr = LML.GetString("Update_Setting_Message").ToString();
+            resStr2 = LML.GetString("Msg_BeforeResetDefault").ToString();
+            Msg_Calibration = LML.GetString("Msg_Calibration").ToString();
+            Msg_CalibrationFinish = LML.GetString("Msg_CalibrationFinish").ToString();
+            Msg_MaskProcess = LML.GetString("Msg_New_Process").ToString();
+            // Four parts joined by ':', which the right-to-left layout shows in reverse order.
+            Msg_Maskpreviewlong = LML.GetString("Msg_New_MMS1").ToString() + ":" + LML.GetString("Msg_New_MMS2").ToString() + ":"
+                + LML.GetString("Msg_New_MMS3").ToString() + ":" + LML.GetString("Msg_New_MMS4").ToString();
+            USBErrorStr = LML.GetString("Msg_New_Replug").ToString();
+            FWVersionStr = LML.GetString("Msg_D_Touchversion").ToString();
+            MenuON = LML.GetString("Msg_ON").ToString();
+            MenuOFF = LML.GetString("Msg_OFF").ToString();
+            ToucgFunInfo = LML.GetString("Msg_Touchfunction").ToString();
+            TouchOFFInfo = LML.GetString("Msg_TouchOFFInfo").ToString();
+            InstallMode = LML.GetString("Menu_installation").ToString();
+            InstallInfo = LML.GetString("Msg_InstallInfo").ToString();
+            LaserexitStr = LML.GetString("Msg_LaserExit").ToString();
+            SensitivityStr = LML.GetString("Msg_New_Sensitivity").ToString();
+            P1SensorADStr = LML.GetString("Msg_D_P1SensorAdjust").ToString();
+            P1C1Str = LML.GetString("Msg_D_P1L1precision").ToString();
+            P1C2Str = LML.GetString("Msg_D_P1L2precision").ToString();
+            P1PurposeStr = LML.GetString("Msg_D_P1Purpose").ToString();
+            P1ItemsStr = LML.GetString("Msg_D_P1Items").ToString();
+            P1CheckStr = LML.GetString("Msg_D_P1Check").ToString();
+            P1ScrewStr = LML.GetString("Msg_D_P1Screw").ToString();
+            P1GuideStr = LML.GetString("Msg_D_P1Guide").ToString();
+            P1onefourStr = LML.GetString("Msg_D_P1onefour").ToString();
+            P1NextStr = LML.GetString("Msg_D_P1Next").ToString();
+            P1CancelStr = LML.GetString("Msg_D_P1Cancel").ToString();
+            P2SensorADStr = LML.GetString("Msg_D_Adjustsensor").ToString();
+            P2TitleStr = LML.GetString("Msg_D_P2Type").ToString();
+            P2C1Str = LML.GetString("Msg_D_P2Newbar").ToString();
+            P2C2Str = LML.GetString("Msg_D_P2Oldbar").ToString();
+            P2pageStr = LML.GetString("Msg_D_P2twofour").ToString();
+            P2BackStr = LML.GetString("Msg_D_P2Back").ToString();
+            P3pageStr = LML.GetString("Msg_D_P3threefour").ToString();
+            P3TitleRightStr = LML.GetString("Msg_D_P3Right").ToString();
+            P3NewTitleStr = LML.GetString("Msg_D_P2Newbar").ToString();
+            P3NewNoteStr = LML.GetString("Msg_D_P3NewNote1").ToString();
+            P3NewNote2Str = LML.GetString("Msg_D_P3NewNote2").ToString();
+            P3OldNoteStr = LML.GetString("Msg_D_P3OldNote1").ToString();
+            P3OldNote2Str = LML.GetString("Msg_D_P3OldNote2").ToString();
+            P4pageStr = LML.GetString("Msg_D_P4fourfour").ToString();
+            P4TitleRightStr = LML.GetString("Msg_D_P4Left").ToString();
+            P4DoneStr = LML.GetString("Msg_D_P4finish").ToString();
+            P4NewNoteStr = LML.GetString("Msg_D_P4NewNote1").ToString();
+            P4NewNote2Str = LML.GetString("Msg_D_P4NewNote2").ToString();
+            P4OldNoteStr = LML.GetString("Msg_D_P4OldNote1").ToString();
+            P4OldNote2Str = LML.GetString("Msg_D_P4OldNote2").ToString();
+
+            toolStripMenuCalibration.Text = LML.GetString("Menu_Calibration").ToString();
+            toolStripMenuCAuto.Text = LML.GetString("Msg_New_Auto").ToString();
+            toolStripMenuCManual.Text = LML.GetString("Msg_New_Manual").ToString();
+            toolStripMenuTouchArea.Text = LML.GetString("Msg_D_Setarea").ToString();
+            toolStripMenuAAuto.Text = LML.GetString("Msg_New_Auto").ToString();
+            toolStripMenuAManual.Text = LML.GetString("Msg_New_Manual").ToString();
+            toolStripMenuThreshold.Text = LML.GetString("Msg_D_Setsensitivity").ToString();
+            Menu_Threshold_Adjust.Text = toolStripMenuThreshold.Text;
+            toolStripMenuDefault.Text = LML.GetString("Msg_New_Default").ToString();
+            Menu_Default.Text = toolStripMenuDefault.Text;
+            toolStripMenuInstallation.Text = InstallMode + "          " + MenuOFF;
+            Menu_Mode.Text = LML.GetString("Msg_Mode").ToString();
+            mouseModeToolStripMenuItem.Text = LML.GetString("Msg_Mouse").ToString();
+            touchDeviceToolStripMenuItem.Text = LML.GetString("Msg_Touch").ToString();
+            Menu_Preview.Text = LML.GetString("Menu_Preview").ToString();
+            deviceCalibrationToolStripMenuItem.Text = LML.GetString("Menu_DeviceCalibration").ToString();
+            Menu_SysSetting.Text = LML.GetString("Menu_SysSetting").ToString();
+            Menu_Installation.Text = InstallMode;
+            Menu_TouchFunctionONOFF.Text = ToucgFunInfo;
+            InstallationONMenuItem.Text = TouchFunctionONMenuItem.Text = MenuON;
+            InstallationOFFMenuItem.Text = TouchFunctionOFFMenuItem.Text = MenuOFF;
+            Menu_CalibrationAuto.Text = LML.GetString("Menu_AutoCalibration").ToString();
+            Menu_CalibrationManual.Text = LML.GetString("Menu_ReCalibration").ToString();
+            Menu_About.Text = LML.GetString("Menu_About").ToString();
+            Menu_Exit.Text = LML.GetString("Menu_Exit").ToString();
+        }
+
+        /// <summary>
+        /// Reads the RM hotkey strip from HotKeys.ini (written by writeRMPositionsToINI): whether
+        /// it is on, and the ten recorded positions, each the centre of its area. An area reaches
+        /// halfway to the nearest other position.
+        /// </summary>
+        private void ReadHotKeysINI()
+        {
+            if (File.Exists(Application.StartupPath + "\\HotKeys.ini"))
+            {
+                using (TINI tini = new TINI(Path.Combine(Application.StartupPath, "HotKeys.ini")))
+                {
+                    ONOFFRecord = Convert.ToInt32(tini.getKeyValue("location", "DefaultON", "0"));
+                    for (int i = 0; i < 10; i++)
+                        HotKeypoints[i] = new Point(Convert.ToInt32(tini.getKeyValue("location", "X" + (i + 1).ToString(), "0")),
+                            Convert.ToInt32(tini.getKeyValue("location", "Y" + (i + 1).ToString(), "0")));
+                }
+            }
+            GraphicsPath[] paths = new GraphicsPath[10];
+            for (int i = 0; i < 10; i++)
+            {
+                paths[i] = new GraphicsPath();
+                double radius = double.MaxValue;
+                for (int j = 0; j < 10; j++)
+                    if (j != i && HotKeypoints[j] != Point.Empty)
+                        radius = Math.Min(radius, Math.Sqrt(Math.Pow(HotKeypoints[j].X - HotKeypoints[i].X, 2.0) + Math.Pow(HotKeypoints[j].Y - HotKeypoints[i].Y, 2.0)) / 2);
+                if (HotKeypoints[i] != Point.Empty && radius != double.MaxValue)
+                    paths[i].AddEllipse((float)(HotKeypoints[i].X - radius), (float)(HotKeypoints[i].Y - radius), (float)(2 * radius), (float)(2 * radius));
+            }
+            hotkeypath = paths[0]; hotkeypath2 = paths[1]; hotkeypath3 = paths[2]; hotkeypath4 = paths[3]; hotkeypath5 = paths[4];
+            hotkeypath6 = paths[5]; hotkeypath7 = paths[6]; hotkeypath8 = paths[7]; hotkeypath9 = paths[8]; hotkeypath10 = paths[9];
+            RMKotKeyONToolStripMenuItem.Text = "RM Hotkey          " + (ONOFFRecord > 0 ? MenuON : MenuOFF);
+        }
 
         private static string LanguageTable(string name)
         {

@@ -232,10 +232,10 @@ namespace ObdaNor
         public void ReLoadMaskData()
         {
 
-            this.MaskP1 = this.DMaskP1;
-            this.MaskP2 = this.DMaskP2;
-            this.MaskP3 = this.DMaskP3;
-            this.MaskP4 = this.DMaskP4;
+            MaskP1 = this.DMaskP1;
+            MaskP2 = this.DMaskP2;
+            MaskP3 = this.DMaskP3;
+            MaskP4 = this.DMaskP4;
         
         }
         /// <summary>

@@ -890,7 +890,7 @@ namespace ObdaNor
                 Pt3_list.Text = "(" + srcX[2].ToString() + "," + srcY[2].ToString() + ")";
                 Pt4_list.Text = "(" + srcX[3].ToString() + "," + srcY[3].ToString() + ")";
 
-                BackToPointMode();
+                StopLoadImage();
             }
 
 

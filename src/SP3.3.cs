@@ -2413,7 +2413,7 @@ namespace ObdaNor
 								Point third = new Point((int)px3, (int)py3);
 								Point fourth = new Point((int)px4, (int)py4);
 								Point fifth = new Point((int)px5, (int)py5);
-								SendFiveLightPoint(first, second, third, fourth, fifth);
+								SendLightFivePoint(first, second, third, fourth, fifth);
 								break;
 							}
 							}
@@ -2548,7 +2548,7 @@ namespace ObdaNor
 								Point third = new Point((int)px3, (int)py3);
 								Point fourth = new Point((int)px4, (int)py4);
 								Point fifth = new Point((int)px5, (int)py5);
-								SendFiveLightPoint(first, second, third, fourth, fifth);
+								SendLightFivePoint(first, second, third, fourth, fifth);
 								break;
 							}
 							}

@@ -1195,13 +1195,13 @@ namespace ObdaNor
             // The flag is set before Calibration_Click so that the call runs as module
             // calibration.
             ModuleCalibration = true;
-            Calibration_Click(sender, e);//ModuleCalibration function
+            Menu_CalibrationManual_Click(sender, e);//ModuleCalibration function
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
             ModuleCalibration = true;
-            Calibration_Click(sender, e);//ModuleCalibration function
+            Menu_CalibrationManual_Click(sender, e);//ModuleCalibration function
         }
     }
 }

@@ -20,7 +20,7 @@ namespace ObdaNor
         /// NumberOfBytesWrite is set only through WriteFile. The ePoint lists are only read, never
         /// trimmed.
         /// </summary>
-        private void sendSP10_PointInput(int touchCount, ref bool[] touchBoolIDFlag, ref byte[] bufferW, ref IntPtr OpenHIDHandle, ref Win32Api.HidCaps OpenCapabilities, ref uint NumberOfBytesWrite)
+        private void sendSP10TouchDown(int touchCount, ref bool[] touchBoolIDFlag, ref byte[] bufferW, ref IntPtr OpenHIDHandle, ref Win32Api.HidCaps OpenCapabilities, ref uint NumberOfBytesWrite)
         {
             // These hold the contact IDs in slot order: t0_1 for slot 1, up to t0_10 for slot 10.
             // A slot that the scan never reaches keeps 0, which is the same byte a real contact at

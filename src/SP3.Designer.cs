@@ -364,6 +364,7 @@ namespace ObdaNor
             // 
             this.checkBox2.Location = new System.Drawing.Point(12, 200);
             this.checkBox2.AutoSize = true;
+            this.checkBox2.Checked = true;
             this.checkBox2.Text = "Mask";
             this.checkBox2.Name = "checkBox2";
             this.checkBox2.TabIndex = 14;

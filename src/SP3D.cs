@@ -959,7 +959,7 @@ namespace ObdaNor
 							// integer division. For example, startX 100 with end 121 gives 110.
 							this.centerX = Convert.ToInt32(((this.startX + this.endXPoint.X) / 2).ToString("0"));
 							this.centerY = Convert.ToInt32(((this.startPoint.Y + this.endPoint.Y) / 2).ToString("0"));
-							if (this.checkPointInArea(this.centerX, this.centerY) && this.check_CenterPoints_Diatance(new System.Drawing.Point(Convert.ToInt32(this.centerX), Convert.ToInt32(this.centerY))))
+							if (this.checkPointInMaskArea(this.centerX, this.centerY) && this.check_CenterPoints_Diatance(new System.Drawing.Point(Convert.ToInt32(this.centerX), Convert.ToInt32(this.centerY))))
 							{
 								this.totalCenterPoint++;
 							}

@@ -1,15 +1,28 @@
 #!/bin/sh
 # Builds the stand-in libraries and copies them, under the file names Mono looks for, into each
 # folder given (the folders of ObdaNor.exe and of the tests).
+# libsp3module.so is the camera module that the kernel32, hid and setupapi stand-ins share.
+# DllImport("kernel32.dll") reaches libkernel32.so through the dllmap in ObdaNor.exe.config
+# (src/App.config), since /etc/mono/config maps that name elsewhere; hid, setupapi and user32 link
+# libkernel32.so as their Windows namesakes import kernel32.dll.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 out="$here/build"
 mkdir -p "$out"
-gcc -shared -fPIC -O2 -Wall -o "$out/kernel32.so" "$here/kernel32.c"
-gcc -shared -fPIC -O2 -Wall -o "$out/user32.so" "$here/user32.c" -lX11
+gcc -shared -fPIC -O2 -Wall -o "$out/libsp3module.so" "$here/module.c" -lX11 -lpthread -lm
+gcc -shared -fPIC -O2 -Wall -o "$out/libkernel32.so" "$here/kernel32.c" \
+    -L"$out" -lsp3module -Wl,-rpath,'$ORIGIN'
+for lib in hid setupapi; do
+    gcc -shared -fPIC -O2 -Wall -o "$out/$lib.so" "$here/$lib.c" \
+        -L"$out" -lsp3module -Wl,--no-as-needed -lkernel32 -Wl,-rpath,'$ORIGIN'
+done
+gcc -shared -fPIC -O2 -Wall -o "$out/user32.so" "$here/user32.c" -lX11 \
+    -L"$out" -Wl,--no-as-needed -lkernel32 -Wl,-rpath,'$ORIGIN'
 for dir in "$@"; do
     mkdir -p "$dir"
-    cp "$out/kernel32.so" "$dir/libkernel32.so"
+    cp "$out/libsp3module.so" "$out/libkernel32.so" "$dir/"
     cp "$out/user32.so" "$dir/libuser32.dll.so"
     cp "$out/user32.so" "$dir/libUser32.dll.so"
+    cp "$out/hid.so" "$dir/libhid.dll.so"
+    cp "$out/setupapi.so" "$dir/libsetupapi.dll.so"
 done

@@ -2,7 +2,11 @@
  * Linux. GetPrivateProfileString / WritePrivateProfileString read and write real INI files
  * (TINI.cs): sections and keys match without regard to case, a missing file or key gives the
  * default, writing creates the file, section or key as needed, a NULL value removes the key and
- * a NULL key the section, and '\' in a path is taken as '/'. */
+ * a NULL key the section, and '\' in a path is taken as '/'.
+ * CreateFile / ReadFile / WriteFile / CloseHandle reach the stand-in camera module (module.c):
+ * CreateFile opens its device path only (any other path fails), ReadFile waits for the handle's
+ * next input report, WriteFile hands it one output report. */
+#include "module.h"
 #include <ctype.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -152,4 +156,30 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
     fclose(f);
     unload();
     return 1;
+}
+
+intptr_t CreateFile(const char *name, uint32_t access, uint32_t share, intptr_t security,
+                    uint32_t disposition, uint32_t flags, intptr_t template_file)
+{
+    return sp3module_open(name);
+}
+
+int CloseHandle(intptr_t handle)
+{
+    return sp3module_close(handle);
+}
+
+int ReadFile(intptr_t handle, unsigned char *buffer, uint32_t size, int32_t *read, void *overlapped)
+{
+    int got = 0, ok = sp3module_read(handle, buffer, size, &got);
+    if (read) *read = got;
+    return ok;
+}
+
+int WriteFile(intptr_t handle, const unsigned char *buffer, uint32_t size, uint32_t *written,
+              intptr_t overlapped)
+{
+    int ok = sp3module_write(handle, buffer, size);
+    if (written) *written = ok ? size : 0;
+    return ok;
 }
