@@ -21,4 +21,4 @@ fi
 cd src/bin/Debug/net48
 mono ObdaNor.exe "$@" || true
 # The program restarts itself (Application.Restart) after some settings: wait for that copy too.
-while pgrep -f "mono ObdaNor.exe" >/dev/null; do sleep 1; done
+while pgrep -f "ObdaNor\.exe" >/dev/null; do sleep 1; done
