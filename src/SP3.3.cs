@@ -1928,12 +1928,13 @@ namespace ObdaNor
 					text = string.Format("{0:0000}    ", listBox2.Items.Count) + text;
 					listBox2.Items.Insert(0, text);
 					// Release report: byte 6 holds 0 (no button) at the last position, with
-					// coordinates scaled to 0..32768. px1 and py1 are still 0 here because no
-					// point was read this frame, so the position field is 0,0. After a
-					// right-button event (RKeyFlag), this write is skipped once and the flag is
-					// cleared.
+					// coordinates scaled to 0..32768. No point was read this frame, so the last
+					// position is the one kept in wPx/wPy. After a right-button event (RKeyFlag),
+					// this write is skipped once and the flag is cleared.
 					if (!RKeyFlag && checkBox1.Checked)
 					{
+						px1 = wPx;
+						py1 = wPy;
 						report[1] = 1;
 						report[2] = 0;
 						report[3] = 0;

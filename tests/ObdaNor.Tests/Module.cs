@@ -112,6 +112,26 @@ namespace ObdaNor.Tests
         }
 
         /// <summary>
+        /// Answers the next message box with this title, as a user would click its button.
+        /// </summary>
+        public static void Answer(string title, DialogResult answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.Text == title)
+                    {
+                        timer.Stop();
+                        form.DialogResult = answer;
+                        break;
+                    }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
         /// The main window as Program.Main starts it.
         /// </summary>
         public static SP3 Start()
