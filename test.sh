@@ -6,6 +6,8 @@ cd "$(dirname "$0")"
 dotnet build -nologo -v q tests/ObdaNor.Tests/ObdaNor.Tests.csproj
 stubs/build.sh src/bin/Debug/net48 tests/ObdaNor.Tests/bin/Debug/net48
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The runner sits beside the tests, so the program's Application.StartupPath is the tests' folder.
+cp "$packages/xunit.runner.console/2.9.3/tools/net48/"* tests/ObdaNor.Tests/bin/Debug/net48/
+runner=tests/ObdaNor.Tests/bin/Debug/net48/xunit.console.exe
 export SP3_DEVICE="${SP3_DEVICE:-$(mktemp -d)}"
 xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" tests/ObdaNor.Tests/bin/Debug/net48/ObdaNor.Tests.dll -noshadow "$@"

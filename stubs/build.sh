@@ -9,7 +9,9 @@ set -e
 here=$(cd "$(dirname "$0")" && pwd)
 out="$here/build"
 mkdir -p "$out"
-gcc -shared -fPIC -O2 -Wall -o "$out/libsp3module.so" "$here/module.c" -lX11 -lpthread -lm
+# nodelete: the module's touch thread runs until the process ends, so the library must stay
+# mapped when Mono unloads the libraries at exit.
+gcc -shared -fPIC -O2 -Wall -Wl,-z,nodelete -o "$out/libsp3module.so" "$here/module.c" -lX11 -lpthread -lm
 gcc -shared -fPIC -O2 -Wall -o "$out/libkernel32.so" "$here/kernel32.c" \
     -L"$out" -lsp3module -Wl,-rpath,'$ORIGIN'
 for lib in hid setupapi; do
