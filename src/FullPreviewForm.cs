@@ -26,6 +26,9 @@ namespace ObdaNor
         public FullPreviewForm()
         {
             InitializeComponent();
+            // As in PreviewForm, no title-bar close button: OK is the way out, which gives the
+            // touches back (StartHID, StopLoadImage) or commits the mask.
+            ControlBox = false;
         }
 
         /// <summary>

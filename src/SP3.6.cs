@@ -961,6 +961,8 @@ namespace ObdaNor
             // applies them through the same path as the Update button.
             fullpreviewDialog.initialDefaultRegionGain();
             fullpreviewDialog.UpdateRegionGainToMain();
+            // The dialog reaches only RegionGainTemp; UpdateDigitalGain(1) sends Global.RegionGain.
+            Array.Copy(RegionGainTemp, Global.RegionGain, RegionGainTemp.Length);
             btn_Update_Click(null, null);
         }
 

@@ -1,0 +1,263 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ObdaNor.Tests
+{
+    /// <summary>
+    /// The camera image and touch-area jobs: preview, full preview, manual and automatic mask,
+    /// digitizer check. The module's camera sees this test's screen; with its IR shutter closed
+    /// (as at start) the frame is dark except for a spot at each finger.
+    /// </summary>
+    public class ImageTests
+    {
+        static object Get(object o, string name)
+        {
+            return typeof(SP3).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return typeof(SP3).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// One output report to the module from a handle of the test's own.
+        /// </summary>
+        static void Send(params byte[] bytes)
+        {
+            byte[] report = new byte[65];
+            bytes.CopyTo(report, 0);
+            IntPtr handle = Win32Api.CreateFile(@"\\?\hid#vid_f055&pid_5303#7&1a2b3c4d&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}",
+                Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, IntPtr.Zero, Win32Api.OPEN_EXISTING, 0, IntPtr.Zero);
+            uint written;
+            Win32Api.WriteFile(handle, report, 65, out written, IntPtr.Zero);
+            Win32Api.CloseHandle(handle);
+        }
+
+        /// <summary>
+        /// Holds a finger at a screen point and returns its raw camera point, as the main
+        /// window's log lists it ("1 points X ,Y").
+        /// </summary>
+        static Point Finger(SP3 sp3, int x, int y)
+        {
+            Module.Touch(x + " " + y);
+            Assert.True(Module.Pump(() => sp3.listBox2.Items.Count > 0 && sp3.listBox2.Items[0].ToString().Contains(" 1 points")));
+            string[] parts = sp3.listBox2.Items[0].ToString().Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            return new Point(int.Parse(parts[3]), int.Parse(parts[4]));
+        }
+
+        /// <summary>
+        /// Lifts the fingers and waits for the main window's log of the empty frame.
+        /// </summary>
+        static void Lift(SP3 sp3)
+        {
+            Module.Touch("");
+            Assert.True(Module.Pump(() => sp3.listBox2.Items[0].ToString().Contains("Mode :0")));
+        }
+
+        /// <summary>
+        /// Runs the action and answers the modal box it opens: a message box is closed and its
+        /// text returned; the file dialog, if given, gets the file name and Save.
+        /// </summary>
+        static string Answer(Action action, FileDialog dialog = null, string fileName = null)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (message != null)
+                    {
+                        text = (string)message.GetValue(form);
+                        form.Close();
+                        return;
+                    }
+                }
+                Form dialogForm = dialog == null ? null : (Form)typeof(FileDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                if (dialogForm != null && dialogForm.Visible)
+                {
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = fileName;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return text;
+        }
+
+        [Fact]
+        public void PreviewShowsTheModulesFrameWithTheFingerSpot()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                Point raw = Finger(sp3, 640, 200);
+                Call(sp3, "PreviewWindow_Click", null, EventArgs.Empty);
+                PreviewForm preview = (PreviewForm)Get(sp3, "previewDialog");
+                Assert.True(Module.Pump(() => preview.pictureBox1.Image != null));
+                Bitmap image = (Bitmap)preview.pictureBox1.Image;
+                Assert.Equal(new Size(752, 480), image.Size);
+                // Quarter scale shown x4: the picture's pixels are the frame's, a quarter of raw.
+                Assert.True(image.GetPixel(raw.X / 4 + 1, raw.Y / 4 + 1).R > 200);
+                Assert.Equal(Color.FromArgb(255, 0, 0, 0), image.GetPixel(raw.X / 4 + 40, raw.Y / 4));
+                preview.Close();
+                Lift(sp3);
+            }
+        }
+
+        [Fact]
+        public void ATileWithABrokenSequenceIsDroppedAndTheOthersAreDrawn()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                Call(sp3, "PreviewWindow_Click", null, EventArgs.Empty);
+                PreviewForm preview = (PreviewForm)Get(sp3, "previewDialog");
+                Assert.True(Module.Pump(() => preview.pictureBox1.Image != null));
+                ((Timer)Get(sp3, "imagetimer")).Stop();
+                Module.Pump(() => false, 600);
+                // A version query from another handle puts a group-4 report numbered 0 before
+                // the first tile's 69 reports: the tile's own report 0 then breaks the sequence.
+                Send(0, 4, 0, 0);
+                Module.Pump(() => false, 200);
+                Call(sp3, "LoadShrunkImage2");
+                Bitmap image = (Bitmap)preview.pictureBox1.Image;
+                Assert.Equal(0, image.GetPixel(128, 128).A);
+                Assert.Equal(255, image.GetPixel(384, 128).A);
+                Assert.Equal(255, image.GetPixel(128, 384).A);
+                preview.Close();
+            }
+        }
+
+        [Fact]
+        public void FullPreviewSaveWritesTheShownImage()
+        {
+            Module.WriteCalibratedSettings();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+            using (SP3 sp3 = Module.Start())
+            {
+                Point raw = Finger(sp3, 640, 200);
+                sp3.button1.PerformClick();
+                FullPreviewForm full = (FullPreviewForm)Get(sp3, "fullpreviewDialog");
+                full.btn_fullpreview.PerformClick();
+                Answer(() => full.btn_Save.PerformClick(), sp3.saveFileDialog1, file);
+                using (Bitmap saved = new Bitmap(file))
+                {
+                    Assert.Equal(new Size(752, 480), saved.Size);
+                    Assert.Equal(255, saved.GetPixel(raw.X / 4, raw.Y / 4).R);
+                    Assert.Equal(0, saved.GetPixel(raw.X / 4 + 40, raw.Y / 4).R);
+                }
+                SP3.MaskSetingMode = false;
+                full.btn_OK.PerformClick();
+                Lift(sp3);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void RegionGainDefaultSendsTheFactoryTable()
+        {
+            Module.WriteCalibratedSettings();
+            Module.WritePage(0x40, 0x0C, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9, 9);
+            using (SP3 sp3 = Module.Start())
+            {
+                sp3.button1.PerformClick();
+                FullPreviewForm full = (FullPreviewForm)Get(sp3, "fullpreviewDialog");
+                long mark = Module.LogMark();
+                full.btn_Default.PerformClick();
+                Assert.Contains("digital gain regions 3 3 2 2 2 4 3 2 2 2 4 4 3 3 3 7 5 4 5 5 7 6 5 6 8 ", Module.LogSince(mark));
+                SP3.MaskSetingMode = false;
+                full.btn_OK.PerformClick();
+            }
+        }
+
+        /// <summary>
+        /// Runs the manual mask up to the merged image in the full preview, as the tray's Touch
+        /// area > Manual does.
+        /// </summary>
+        static FullPreviewForm ManualMask(SP3 sp3)
+        {
+            Call(sp3, "manualMaskToolStripMenuItem_Click", null, EventArgs.Empty);
+            FullPreviewForm full = (FullPreviewForm)Get(sp3, "fullpreviewDialog");
+            Assert.True(Module.Pump(() => ((Form)Get(sp3, "ImageCalibrationForm")).IsDisposed, 30000));
+            return full;
+        }
+
+        [Fact]
+        public void ManualMaskOkSendsTheCornersSetWhileTheMaskImageIsShown()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                FullPreviewForm full = ManualMask(sp3);
+                Assert.NotNull(full.pictureBox1.Image);
+                sp3.textBoxP1X.Text = "200"; sp3.textBoxP1Y.Text = "140";
+                sp3.textBoxP2X.Text = "2808"; sp3.textBoxP2Y.Text = "140";
+                sp3.textBoxP3X.Text = "2970"; sp3.textBoxP3Y.Text = "1790";
+                sp3.textBoxP4X.Text = "40"; sp3.textBoxP4Y.Text = "1790";
+                sp3.buttonSetMask.PerformClick();
+                // OK in mask setting mode also writes flash and restarts the program, which a
+                // test cannot follow: the mode is left first, so OK takes its closing branch.
+                SP3.MaskSetingMode = false;
+                long mark = Module.LogMark();
+                full.btn_OK.PerformClick();
+                Assert.Equal("ir shutter close\nmask on 200,140 2808,140 2970,1790 40,1790\n", Module.LogSince(mark).Replace("stop image\n", ""));
+                Assert.True(full.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void MaskImageKeepsTheBrighterOfTheShutterClosedAndOpenFrames()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                // Shutter closed: dark with the finger spot. Open: the black mask screen with its
+                // white frame and diagonals, which cross at the screen's centre, frame (376,228).
+                Point raw = Finger(sp3, 640, 200);
+                FullPreviewForm full = ManualMask(sp3);
+                Bitmap merged = (Bitmap)full.pictureBox1.Image;
+                Assert.Equal(255, merged.GetPixel(raw.X / 4, raw.Y / 4).R);
+                Assert.Equal(255, merged.GetPixel(376, 228).R);
+                Assert.Equal(0, merged.GetPixel(376, 330).R);
+                SP3.MaskSetingMode = false;
+                full.btn_OK.PerformClick();
+                Lift(sp3);
+            }
+        }
+
+        [Fact]
+        public void DigitizerMessageOnlyWithoutADigitizer()
+        {
+            Module.WriteCalibratedSettings();
+            string unplugged = Path.Combine(Module.Folder, "unplugged");
+            using (SP3 sp3 = Module.Start())
+            {
+                Assert.Null(Answer(() => Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
+                File.WriteAllText(unplugged, "");
+                try
+                {
+                    Assert.Equal(Get(sp3, "Msg_Maskpreviewlong"), Answer(() => Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
+                }
+                finally
+                {
+                    File.Delete(unplugged);
+                }
+                Assert.Equal(Get(sp3, "Msg_Maskpreviewlong"), Answer(() => sp3.button10.PerformClick()));
+            }
+        }
+    }
+}
