@@ -422,6 +422,8 @@ namespace ObdaNor
         /// </summary>
         private void mask_timer_Tick(object sender, EventArgs e)
         {
+            // maskdelay_timer stopped itself and set delayflag: start it again for the next step.
+            if (delayflag) { delayflag = false; maskdelay_timer.Start(); }
             switch (this.MaskAutoStep)
             {
                 case 1:

@@ -314,6 +314,9 @@ namespace ObdaNor
            if ((byte)e.KeyCode == (byte)27)
            {
                MaskAutoState = false;
+               // The auto mask's corner push stops with it.
+               mask_timer.Stop();
+               maskdelay_timer.Stop();
 
                //for comeback 
                notifyIcon1.ContextMenuStrip.Enabled = true;

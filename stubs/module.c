@@ -141,7 +141,19 @@ static void map_point(const double *m, double u, double v, double *x, double *y)
 /* The projective map of the unit square (screen / size) onto the frame quadrilateral, and back. */
 static void set_perspective(void)
 {
-    const double x0 = 56, y0 = 40, x1 = 696, y1 = 40, x2 = 736, y2 = 440, x3 = 16, y3 = 440;
+    double x0 = 56, y0 = 40, x1 = 696, y1 = 40, x2 = 736, y2 = 440, x3 = 16, y3 = 440;
+    char path[4200];
+    device_path(path, sizeof path, "camera");
+    FILE *f = fopen(path, "r");
+    if (f) {
+        /* The file "camera" in the folder, if present, gives the corners instead: top-left,
+         * top-right, bottom-left, bottom-right, as "X Y" pairs in frame pixels. */
+        double c[8];
+        if (fscanf(f, "%lf %lf %lf %lf %lf %lf %lf %lf", &c[0], &c[1], &c[2], &c[3], &c[4], &c[5], &c[6], &c[7]) == 8) {
+            x0 = c[0]; y0 = c[1]; x1 = c[2]; y1 = c[3]; x3 = c[4]; y3 = c[5]; x2 = c[6]; y2 = c[7];
+        }
+        fclose(f);
+    }
     double sx = x0 - x1 + x2 - x3, sy = y0 - y1 + y2 - y3;
     double dx1 = x1 - x2, dx2 = x3 - x2, dy1 = y1 - y2, dy2 = y3 - y2;
     double den = dx1 * dy2 - dx2 * dy1;

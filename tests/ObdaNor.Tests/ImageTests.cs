@@ -19,6 +19,11 @@ namespace ObdaNor.Tests
             return typeof(SP3).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
+        static void Set(object o, string name, object value)
+        {
+            typeof(SP3).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
+        }
+
         static object Call(object o, string name, params object[] args)
         {
             return typeof(SP3).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
@@ -257,6 +262,87 @@ namespace ObdaNor.Tests
                     File.Delete(unplugged);
                 }
                 Assert.Equal(Get(sp3, "Msg_Maskpreviewlong"), Answer(() => sp3.button10.PerformClick()));
+            }
+        }
+
+        /// <summary>
+        /// A black screen over the auto mask form with five white marks placed where this
+        /// camera's view puts them in the blocks the capture reads: top-left, then the one it
+        /// takes for the lens centre, top-right, bottom-left, bottom-right (frame (100,90),
+        /// (400,210), (665,235), (165,350), (480,410)).
+        /// </summary>
+        static Form Marks()
+        {
+            Form marks = new Form { FormBorderStyle = FormBorderStyle.None, BackColor = Color.Black, StartPosition = FormStartPosition.Manual, Bounds = Screen.PrimaryScreen.Bounds, TopMost = true, ShowInTaskbar = false };
+            foreach (Point c in new[] { new Point(96, 111), new Point(686, 363), new Point(1185, 414), new Point(255, 636), new Point(826, 746) })
+                marks.Controls.Add(new Panel { BackColor = Color.White, Bounds = new Rectangle(c.X - 12, c.Y - 12, 24, 24) });
+            marks.Show();
+            return marks;
+        }
+
+        static Point[] Corners(string line)
+        {
+            string[] parts = line.Substring(line.LastIndexOf(" on ") + 4).Split(' ', ',');
+            Point[] corners = new Point[4];
+            for (int i = 0; i < 4; i++)
+                corners[i] = new Point(int.Parse(parts[2 * i]), int.Parse(parts[2 * i + 1]));
+            return corners;
+        }
+
+        /// <summary>
+        /// The auto mask as on its second run (no confirmation), with the marks on the screen.
+        /// </summary>
+        static Form AutoMask(SP3 sp3)
+        {
+            Set(sp3, "MaskAutoState", true);
+            Call(sp3, "autoMaskToolStripMenuItem_Click", null, EventArgs.Empty);
+            return Marks();
+        }
+
+        [Fact]
+        public void AutoMaskPushesTheFoundCornersOutAndStoresThem()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                long mark = Module.LogMark();
+                using (AutoMask(sp3))
+                    Assert.True(Module.Pump(() => !(bool)Get(sp3, "MaskAutoState"), 30000));
+                string[] log = Module.LogSince(mark).Split('\n');
+                int found = Array.FindIndex(log, l => l.StartsWith("mask on "));
+                int stored = Array.FindLastIndex(log, l => l.StartsWith("mask on "));
+                Point[] first = Corners(log[found]), last = Corners(log[stored]);
+                Assert.Equal(log[stored - 1].Replace("pre-mask", "mask"), log[stored]);
+                Assert.Contains("flash write 0x0020 page 0x0B", string.Join("\n", log, stored, log.Length - stored));
+                Assert.True(last[0].X < first[0].X && last[0].Y < first[0].Y);
+                Assert.True(last[1].X > first[1].X && last[1].Y < first[1].Y);
+                Assert.True(last[2].X > first[2].X && last[2].Y > first[2].Y);
+                Assert.True(last[3].X < first[3].X && last[3].Y > first[3].Y);
+                Assert.Equal(last, new[] { SP3.MaskP1, SP3.MaskP2, SP3.MaskP3, SP3.MaskP4 });
+                // The module sends touches again once the run has ended.
+                mark = Module.LogMark();
+                Module.Touch("640 400");
+                Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("touch id=0 down")));
+                Lift(sp3);
+            }
+        }
+
+        [Fact]
+        public void EscapeDuringTheAutoMaskStopsTheCornerPush()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                long mark = Module.LogMark();
+                using (AutoMask(sp3))
+                {
+                    Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("pre-mask on"), 30000));
+                    Call(sp3, "ImageCalibrationForm_KeyDown", null, new KeyEventArgs(Keys.Escape));
+                }
+                mark = Module.LogMark();
+                Module.Pump(() => false, 2000);
+                Assert.DoesNotContain("mask on", Module.LogSince(mark));
+                Assert.False((bool)Get(sp3, "MaskAutoState"));
             }
         }
     }
