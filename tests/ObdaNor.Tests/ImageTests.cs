@@ -26,7 +26,7 @@ namespace ObdaNor.Tests
 
         static object Call(object o, string name, params object[] args)
         {
-            return typeof(SP3).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+            return typeof(SP3).GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
         }
 
         /// <summary>
@@ -241,6 +241,31 @@ namespace ObdaNor.Tests
                 SP3.MaskSetingMode = false;
                 full.btn_OK.PerformClick();
                 Lift(sp3);
+            }
+        }
+
+        [Fact]
+        public void CheckMaskImageCountsTheDarkSamplesOfBlock320x128Only()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                sp3.button1.PerformClick();
+                FullPreviewForm full = (FullPreviewForm)Get(sp3, "fullpreviewDialog");
+                // Shutter closed: the whole frame is dark.
+                Assert.True((bool)Call(sp3, "CheckMaskImage"));
+                // Shutter open on a black screen with a white patch over frame block (320,128):
+                // the three other blocks it reads are dark but not counted.
+                using (Form screen = new Form { FormBorderStyle = FormBorderStyle.None, BackColor = Color.Black, StartPosition = FormStartPosition.Manual, Bounds = Screen.PrimaryScreen.Bounds, TopMost = true })
+                {
+                    screen.Controls.Add(new Panel { BackColor = Color.White, Bounds = new Rectangle(515, 175, 155, 170) });
+                    screen.Show();
+                    Module.Pump(() => false, 300);
+                    Call(sp3, "IRopen");
+                    Assert.False((bool)Call(sp3, "CheckMaskImage"));
+                }
+                SP3.MaskSetingMode = false;
+                full.btn_OK.PerformClick();
             }
         }
 
