@@ -52,6 +52,48 @@ namespace ObdaNor.Tests
             }
         }
 
+        [Fact]
+        public void DefaultWritesTheEightFactoryPagesAndTheRestartedWindowShowsThem()
+        {
+            Module.WriteCalibratedSettings();
+            long mark;
+            using (SP3 sp3 = Module.Start())
+            {
+                CloseBoxes(() => sp3.toolStripMenuInstallation.PerformClick());
+                mark = Module.LogMark();
+                Restarts(() => sp3.toolStripMenuDefault.PerformClick());
+            }
+            Assert.Equal(new[] { "flash erase mode 1", "flash write 0x0000 page 0x0A", "flash write 0x0020 page 0x0B",
+                "flash write 0x0040 page 0x0C", "flash write 0x0060 page 0x0D", "flash write 0x0080 page 0x0E",
+                "flash write 0x00A0 page 0x0F", "flash write 0x00C0 page 0x10", "flash write 0x00E0 page 0x11" },
+                Module.LogSince(mark).Split('\n').Where(line => line.StartsWith("flash")));
+
+            // The restarted program; 16:10 is not calibrated in the defaults, so it asks first.
+            SP3 restarted = null;
+            Assert.Single(CloseBoxes(() => restarted = Module.Start()));
+            using (restarted)
+            {
+                Assert.Equal(46, restarted.numeric_threshold.Value);
+                Assert.Equal(32, restarted.numeric_exposure.Value);
+                Assert.Equal(32, restarted.numeric_AGain.Value);
+                Assert.True(restarted.radioCeiling.Checked);
+                Assert.Equal("2804", restarted.textBoxP2X.Text);
+                Assert.Equal("1528", restarted.textBoxP4Y.Text);
+                Assert.Equal("(2447,1133)", restarted.Pt2_list.Text);
+            }
+        }
+
+        /// <summary>
+        /// The click ends in btn_reload_Click, the program's restart: Program.Run.Close(),
+        /// Application.Restart(), Kill. Program.Main has not run in the tests, so Program.Run is
+        /// null and the restart stops at its first step.
+        /// </summary>
+        static void Restarts(Action click)
+        {
+            NullReferenceException restart = Assert.Throws<NullReferenceException>(click);
+            Assert.Contains("previewform_btn_OK_Click", restart.StackTrace);
+        }
+
         /// <summary>
         /// The open window of that type (the program keeps its tool windows in private fields).
         /// </summary>
