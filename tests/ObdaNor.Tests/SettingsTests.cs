@@ -83,6 +83,31 @@ namespace ObdaNor.Tests
             }
         }
 
+        [Fact]
+        public void InstallationModeShowsAndHidesItsEntriesAndTellsHowToMountTheModule()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                ToolStripItem[] entries = { sp3.toolStripMenuLaserBeam, sp3.toolStripMenuDefault, sp3.toolStripMenuAAuto, sp3.toolStripMenuAManual };
+                List<string> boxes = CloseBoxes(() => sp3.toolStripMenuInstallation.PerformClick());
+                Assert.StartsWith("Please mount the camera module", Assert.Single(boxes));
+                Assert.All(entries, entry => Assert.True(entry.Available));
+                Assert.EndsWith("ON", sp3.toolStripMenuInstallation.Text);
+
+                Assert.Empty(CloseBoxes(() => sp3.toolStripMenuInstallation.PerformClick()));
+                Assert.All(entries, entry => Assert.False(entry.Available));
+                Assert.EndsWith("OFF", sp3.toolStripMenuInstallation.Text);
+
+                ToolStripItem[] settings = { sp3.Menu_LaserBeam_Adjust, sp3.autoMaskToolStripMenuItem, sp3.manualMaskToolStripMenuItem, sp3.Menu_Default };
+                Assert.Empty(CloseBoxes(() => sp3.InstallationONMenuItem.PerformClick()));
+                Assert.All(settings, entry => Assert.True(entry.Available));
+                sp3.InstallationOFFMenuItem.PerformClick();
+                Assert.All(settings, entry => Assert.False(entry.Available));
+                Assert.True(sp3.InstallationOFFMenuItem.Checked);
+            }
+        }
+
         /// <summary>
         /// The click ends in btn_reload_Click, the program's restart: Program.Run.Close(),
         /// Application.Restart(), Kill. Program.Main has not run in the tests, so Program.Run is
