@@ -108,6 +108,40 @@ namespace ObdaNor.Tests
             }
         }
 
+        [Fact]
+        public void LaserBeamWizardGoesFromPageOneToDoneWithTheLiveImageAndWritesFlash()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                CloseBoxes(() => sp3.toolStripMenuInstallation.PerformClick());
+                sp3.toolStripMenuLaserBeam.PerformClick();
+                NPageOneForm page1 = Open<NPageOneForm>();
+                Assert.Equal("1/4", page1.labelpage.Text);
+                page1.buttonNext.PerformClick();
+                NPageTwoForm page2 = Open<NPageTwoForm>();
+                Assert.True(page2.radioNewAB.Checked);
+                page2.buttonNext.PerformClick();
+                NPageNew1Form page3 = Open<NPageNew1Form>();
+                Assert.True(Module.Pump(() => page3.pictureBoxLaser.Image != null, 10000));
+                page3.buttonNext.PerformClick();
+                NPageNew2Form page4 = Open<NPageNew2Form>();
+                Assert.True(Module.Pump(() => page4.pictureBoxLaser.Image != null, 10000));
+                page4.buttonBack.PerformClick();
+                Assert.True(page4.IsDisposed);
+                page3.buttonNext.PerformClick();
+                page4 = Open<NPageNew2Form>();
+                Assert.Equal("4/4", page4.labelpage.Text);
+
+                long mark = Module.LogMark();
+                Restarts(() => page4.buttonDone.PerformClick());
+                Assert.True(page1.IsDisposed && page2.IsDisposed && page3.IsDisposed && page4.IsDisposed);
+                string log = Module.LogSince(mark);
+                Assert.Contains("laser sync on", log);
+                Assert.Contains("flash write 0x0020 page 0x0B", log);
+            }
+        }
+
         /// <summary>
         /// The click ends in btn_reload_Click, the program's restart: Program.Run.Close(),
         /// Application.Restart(), Kill. Program.Main has not run in the tests, so Program.Run is
