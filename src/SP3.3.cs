@@ -1331,6 +1331,10 @@ namespace ObdaNor
 						if (!cursorControl && checkBox1.Checked)
 						{
 							RightSideFlag = (LeftSideFlag = (TopSideFlag = (BottomSideFlag = false)));
+							// A first contact past an edge may be on the RM hotkey strip: its raw
+							// point is checked against the hotkey areas on release.
+							HotKeyBuffer = new Point(x, y);
+							Trigerflag = px1 >= (float)screenWidth || px1 <= 0f || py1 >= (float)screenHeight || py1 <= 0f;
 							// Only the first finger is checked against the screen edges. If it
 							// lies at or past an edge, the matching side flag is set and the
 							// method returns at once. That skips the touch-down, the log entry and

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -142,6 +144,67 @@ namespace ObdaNor.Tests
             }
         }
 
+        [Fact]
+        public void HotkeyStripRecordsTenTouchesIntoHotKeysIni()
+        {
+            Module.WriteCalibratedSettings();
+            string ini = Path.Combine(Application.StartupPath, "HotKeys.ini");
+            Chime();
+            try
+            {
+                using (SP3 sp3 = Module.Start())
+                {
+                    sp3.RMHotKeySettingToolStripMenuItem.PerformClick();
+                    // The strip, right of the screen; flashTimer lets one touch be recorded per tick.
+                    for (int step = 1; step <= 10; step++)
+                    {
+                        Assert.True(Module.Pump(() => Field<bool>(sp3, "Delayflag")));
+                        Module.Touch("1300 " + (10 + 70 * step));
+                        Assert.True(Module.Pump(() => Field<int>(sp3, "N") == step));
+                        Module.Touch("");
+                    }
+                    Assert.True(Module.Pump(() => File.Exists(ini)));
+                }
+                string[] lines = File.ReadAllLines(ini);
+                Assert.Equal(new[] { "[location]", "X1=2839", "Y1=304" }, lines.Take(3));
+                Assert.Equal(new[] { "X10=2968", "Y10=1560", "DefaultON=1" }, lines.Skip(19));
+            }
+            finally
+            {
+                File.Delete(ini);
+            }
+        }
+
+        [Fact]
+        public void HotkeysOnAReleaseInAreaOneSendsWinD()
+        {
+            Module.WriteCalibratedSettings();
+            string ini = Path.Combine(Application.StartupPath, "HotKeys.ini");
+            File.WriteAllLines(ini, new[] { "[location]", "X1=2839", "Y1=304", "X2=2852", "Y2=432", "DefaultON=0" });
+            Chime();
+            try
+            {
+                using (SP3 sp3 = Module.Start())
+                {
+                    sp3.RMKotKeyONToolStripMenuItem.PerformClick();
+                    Assert.Contains("DefaultON=1", File.ReadAllLines(ini));
+                    Assert.EndsWith("ON", sp3.RMKotKeyONToolStripMenuItem.Text);
+
+                    long mark = Module.LogMark();
+                    Module.Touch("1300 80");
+                    Module.Touch("");
+                    Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("vk=91 scan=69 flags=3")));
+                    Assert.Equal(new[] { "host keybd_event vk=91 scan=69 flags=1 extra=0", "host keybd_event vk=68 scan=69 flags=1 extra=0",
+                        "host keybd_event vk=68 scan=69 flags=3 extra=0", "host keybd_event vk=91 scan=69 flags=3 extra=0" },
+                        Module.LogSince(mark).Split('\n').Where(line => line.Length > 0));
+                }
+            }
+            finally
+            {
+                File.Delete(ini);
+            }
+        }
+
         /// <summary>
         /// The click ends in btn_reload_Click, the program's restart: Program.Run.Close(),
         /// Application.Restart(), Kill. Program.Main has not run in the tests, so Program.Run is
@@ -151,6 +214,24 @@ namespace ObdaNor.Tests
         {
             NullReferenceException restart = Assert.Throws<NullReferenceException>(click);
             Assert.Contains("previewform_btn_OK_Click", restart.StackTrace);
+        }
+
+        static T Field<T>(SP3 sp3, string name)
+        {
+            return (T)typeof(SP3).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sp3);
+        }
+
+        /// <summary>
+        /// The hotkey code plays Windows' chimes.wav, which is not on this machine. Mono loads it
+        /// on a pool thread, where a missing file ends the process; a file that is no wave is
+        /// skipped, and a real wave spins on a machine without a sound card. So an empty file
+        /// where Mono looks for "c:\Windows\Media\chimes.wav": under the working folder.
+        /// </summary>
+        static void Chime()
+        {
+            Directory.SetCurrentDirectory(Module.Folder);
+            Directory.CreateDirectory(Path.Combine("c:", "Windows", "Media"));
+            File.WriteAllBytes(Path.Combine("c:", "Windows", "Media", "chimes.wav"), new byte[0]);
         }
 
         /// <summary>
@@ -173,7 +254,7 @@ namespace ObdaNor.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box));
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                         box.Close();
                     }
                 };
