@@ -205,6 +205,26 @@ namespace ObdaNor.Tests
             }
         }
 
+        [Fact]
+        public void EngineeringControlsSendTheirCommands()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                Assert.True(sp3.numeric_threshold.Enabled && sp3.btn_writeFlash.Enabled);
+                long mark = Module.LogMark();
+                sp3.numeric_AGain.Value = 40;
+                Assert.Equal("2.50 X", sp3.Gainlabel.Text);
+                sp3.textBoxP1X.Text = "120";
+                sp3.buttonSetMask.PerformClick();
+                sp3.btn_syncdisable.PerformClick();
+                string log = Module.LogSince(mark);
+                Assert.Contains("analog gain 40", log);
+                Assert.Contains("mask on 120,100 2900,100 2900,1800 100,1800", log);
+                Assert.Contains("laser sync off", log);
+            }
+        }
+
         /// <summary>
         /// The click ends in btn_reload_Click, the program's restart: Program.Run.Close(),
         /// Application.Restart(), Kill. Program.Main has not run in the tests, so Program.Run is
