@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -223,6 +224,65 @@ namespace ObdaNor.Tests
                 Assert.Contains("mask on 120,100 2900,100 2900,1800 100,1800", log);
                 Assert.Contains("laser sync off", log);
             }
+        }
+
+        [Fact]
+        public void AboutShowsTheModulesFirmwareVersion()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                string shown = null;
+                bool menuOff = false;
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        About_Dlg about = Application.OpenForms.OfType<About_Dlg>().FirstOrDefault(form => form.Visible);
+                        if (about == null)
+                            return;
+                        shown = about.Controls.Find("Label_Company", true)[0].Text;
+                        menuOff = !sp3.contextMenuStrip1.Enabled;
+                        about.btn_OK.PerformClick();
+                    };
+                    timer.Start();
+                    sp3.Menu_About.PerformClick();
+                }
+                Assert.EndsWith("A :1.0.5_V2     B :1.3_V2", shown);
+                Assert.True(menuOff);
+                Assert.True(sp3.contextMenuStrip1.Enabled);
+            }
+        }
+
+        /// <summary>
+        /// Exit ends the process (Environment.Exit), so this test runs itself again in a copy of
+        /// the test runner, where SP3_EXIT makes it click Exit.
+        /// </summary>
+        [Fact]
+        public void ExitWritesFlashAndEndsTheProcess()
+        {
+            if (Environment.GetEnvironmentVariable("SP3_EXIT") != null)
+            {
+                SP3 sp3 = Module.Start();
+                // Exit_Click ends the process with Environment.ExitCode; a return lets the runner end with its own.
+                Environment.ExitCode = 3;
+                sp3.Menu_Exit.PerformClick();
+                return;
+            }
+            Module.WriteCalibratedSettings();
+            long mark = Module.LogMark();
+            ProcessStartInfo copy = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + typeof(SettingsTests).Assembly.Location
+                + "\" -noshadow -method ObdaNor.Tests.SettingsTests.ExitWritesFlashAndEndsTheProcess");
+            copy.UseShellExecute = false;
+            copy.EnvironmentVariables["SP3_EXIT"] = "1";
+            using (Process runner = Process.Start(copy))
+            {
+                Assert.True(runner.WaitForExit(60000));
+                Assert.Equal(3, runner.ExitCode);
+            }
+            string log = Module.LogSince(mark);
+            Assert.Contains("flash erase mode 1", log);
+            Assert.Contains("flash write 0x00E0 page 0x11", log);
         }
 
         /// <summary>
