@@ -19,6 +19,9 @@ if [ -z "$DISPLAY" ]; then
     echo "Running on Xvfb $DISPLAY (${SP3_SIZE:-1280x800})"
 fi
 cd src/bin/Debug/net48
+# Windows' own chime, which the hotkey strip plays: an empty stand-in (Mono finds it under the
+# working folder and skips an empty file; a missing one ends the program).
+mkdir -p 'c:/Windows/Media' && touch 'c:/Windows/Media/chimes.wav'
 mono ObdaNor.exe "$@" || true
 # The program restarts itself (Application.Restart) after some settings: wait for that copy too.
 while pgrep -f "ObdaNor\.exe" >/dev/null; do sleep 1; done
