@@ -375,6 +375,7 @@ namespace ObdaNor
                 IntoCalibration = false;
                 StartHID();
                 calibrationState = 0;
+                ModuleCalibration = false;
             }
         }
 

@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ObdaNor.Tests
+{
+    public class CalibrationTests
+    {
+        // The stand-in module's raw points of the four targets (screen corners inset by 10%).
+        static readonly int[] TargetPoints = { 468, 304, 2540, 304, 366, 1582, 2642, 1582 };
+
+        [Fact]
+        public void ManualCalibrationStoresTheFourTouchedPointsAndTouchesComeOutWhereTheyAreMade()
+        {
+            Module.WriteCalibratedSettings();
+            // An old 16:10 calibration 100 units off on every point.
+            Module.WritePage(0xA0, 0x0F, Page(1, TargetPoints.Select(v => v + 100).ToArray()));
+            using (SP3 sp3 = Module.Start())
+            {
+                List<string> seen = Answer(() =>
+                {
+                    sp3.toolStripMenuCManual.PerformClick();
+                    PictureBox target = (PictureBox)Get(sp3, "target");
+                    Assert.Equal(new Point(108, 60), target.Location);
+                    Point[] next = { new Point(1132, 60), new Point(108, 700), new Point(1132, 700) };
+                    for (int i = 0; i < 4; i++)
+                    {
+                        Module.Touch((target.Left + 20) + " " + (target.Top + 20));
+                        Module.Touch("");
+                        if (i < 3)
+                            Assert.True(Module.Pump(() => target.Location == next[i]));
+                    }
+                    Assert.True(Module.Pump(() => (int)Get(sp3, "calibrationState") == 0 && Application.OpenForms.OfType<DetectInterfereForm>().Count() == 0));
+                });
+                Assert.Equal(new[] { (string)Get(sp3, "Msg_CalibrationFinish") }, seen);
+                int flag;
+                Assert.Equal(TargetPoints, Stored(0xA0, out flag));
+                Assert.Equal(1, flag);
+                Point touch = TouchAt(640, 400);
+                Assert.InRange(touch.X, 637, 643);
+                Assert.InRange(touch.Y, 397, 403);
+            }
+        }
+
+        [Fact]
+        public void DeviceCalibrationShowsItsBannerAndEscapeKeepsTheOldCalibrationAndNotTheBanner()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                sp3.deviceCalibrationToolStripMenuItem.PerformClick();
+                Assert.Equal("<Device Calibration>:Please use the Light Pen to touch the target marks on the screen.", ((Label)Get(sp3, "DisplayText")).Text);
+                // Two touches far from the targets, then Escape.
+                foreach (string wrong in new[] { "200 150", "1000 100" })
+                {
+                    int state = (int)Get(sp3, "calibrationState");
+                    Module.Touch(wrong);
+                    Module.Touch("");
+                    Assert.True(Module.Pump(() => (int)Get(sp3, "calibrationState") == state + 1));
+                }
+                Escape(sp3);
+                Point touch = TouchAt(640, 400);
+                Assert.InRange(touch.X, 637, 643);
+                Assert.InRange(touch.Y, 397, 403);
+
+                sp3.toolStripMenuCManual.PerformClick();
+                Assert.Equal(Get(sp3, "Msg_Calibration"), ((Label)Get(sp3, "DisplayText")).Text);
+                Escape(sp3);
+            }
+        }
+
+        static void Escape(SP3 sp3)
+        {
+            Call(sp3, "CalibrationForm_KeyDown", Get(sp3, "CalibrationForm"), new KeyEventArgs(Keys.Escape));
+        }
+
+        /// <summary>
+        /// Touches the screen point through the module and returns where the touch report put it.
+        /// </summary>
+        static Point TouchAt(int x, int y)
+        {
+            long mark = Module.LogMark();
+            Module.Touch(x + " " + y);
+            Module.Touch("");
+            Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("touch id=0 up")));
+            Match down = Regex.Match(Module.LogSince(mark), @"touch id=0 down x=(\d+) y=(\d+)");
+            Assert.True(down.Success);
+            return new Point(int.Parse(down.Groups[1].Value), int.Parse(down.Groups[2].Value));
+        }
+
+        /// <summary>
+        /// A ratio page (flag, then the four points) or page 10's layout, as the bytes of a flash write.
+        /// </summary>
+        static int[] Page(int flag, int[] points)
+        {
+            List<int> data = new List<int> { flag, 0, 0, 0 };
+            foreach (int v in points)
+            {
+                data.Add(v & 0xFF);
+                data.Add(v >> 8);
+            }
+            return data.ToArray();
+        }
+
+        /// <summary>
+        /// The flag and the four points the module keeps in the flash page at address.
+        /// </summary>
+        static int[] Stored(int address, out int flag)
+        {
+            byte[] flash = File.ReadAllBytes(Path.Combine(Module.Folder, "flash.bin"));
+            // Report byte 5 (the page id) is kept at 2 * address.
+            flag = flash[2 * address + 1];
+            int[] points = new int[8];
+            for (int i = 0; i < 8; i++)
+                points[i] = flash[2 * address + 5 + 2 * i] | flash[2 * address + 6 + 2 * i] << 8;
+            return points;
+        }
+
+        /// <summary>
+        /// Runs action while a timer notes every message box ("title: text") and "finished"
+        /// notice it finds, calls onBox for each box and answers it with the next of answers
+        /// (Cancel when they run out).
+        /// </summary>
+        static List<string> Answer(Action action, Action onBox = null, params DialogResult[] answers)
+        {
+            List<string> seen = new List<string>();
+            HashSet<Form> found = new HashSet<Form>();
+            int answered = 0;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !found.Contains(f)).ToList())
+                    {
+                        if (form is DetectInterfereForm)
+                        {
+                            found.Add(form);
+                            seen.Add(((DetectInterfereForm)form).Label_Warning.Text);
+                        }
+                        else if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            found.Add(form);
+                            seen.Add(form.Text + ": " + Get(form, "msgbox_text"));
+                            onBox?.Invoke();
+                            form.DialogResult = answered < answers.Length ? answers[answered] : DialogResult.Cancel;
+                            answered++;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen;
+        }
+
+        static object Get(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+    }
+}
