@@ -124,7 +124,7 @@ namespace ObdaNor
         private int count, num, totalCenterPoint, movX, movY, startX, maxX, maxY, maxValue, searchSize, centerX, centerY;
         private bool isStartXValue, frontceilingflag, RedoCaliflag;
         private int maxAnalysisValue = 25;
-        private int keyValue = 60;
+        private int keyValue = 300;
         private int minXSearch, maxXSearch = 3008, maxYSearch = 1920;
         private int starNum = 3, starSize = 3;
         private int line_Length = 10;

@@ -54,6 +54,7 @@ namespace ObdaNor
                 LoadFullShrunkImageOFF();
                 IRopen();
                 LoadFullShrunkImageON();
+                StopLoadImage();
                 captured = _noPointBmp != null && _PointBmp != null;
             }
             if (captured)

@@ -138,10 +138,28 @@ static void map_point(const double *m, double u, double v, double *x, double *y)
     *y = (m[3] * u + m[4] * v + m[5]) / w;
 }
 
-/* The projective map of the unit square (screen / size) onto the frame quadrilateral, and back. */
+static void map_frame(void);
+
+/* The projective map of the unit square (screen / size) onto the frame quadrilateral, and back.
+ * The screen's corners are the fixed ones below, or those the file "camera" in the folder gives:
+ * top-left, top-right, bottom-left, bottom-right, as "X Y" pairs in frame pixels. The file is
+ * read again at every opening of the module, so a changed view holds from the next command. */
 static void set_perspective(void)
 {
-    const double x0 = 56, y0 = 40, x1 = 696, y1 = 40, x2 = 736, y2 = 440, x3 = 16, y3 = 440;
+    static char view[256] = "-";
+    char path[4200], text[256] = "";
+    double x0 = 56, y0 = 40, x1 = 696, y1 = 40, x2 = 736, y2 = 440, x3 = 16, y3 = 440, c[8];
+    device_path(path, sizeof path, "camera");
+    FILE *f = fopen(path, "r");
+    if (f) {
+        text[fread(text, 1, sizeof text - 1, f)] = 0;
+        fclose(f);
+    }
+    if (!strcmp(text, view)) return;
+    strcpy(view, text);
+    if (sscanf(text, "%lf %lf %lf %lf %lf %lf %lf %lf", &c[0], &c[1], &c[2], &c[3], &c[4], &c[5], &c[6], &c[7]) == 8) {
+        x0 = c[0]; y0 = c[1]; x1 = c[2]; y1 = c[3]; x3 = c[4]; y3 = c[5]; x2 = c[6]; y2 = c[7];
+    }
     double sx = x0 - x1 + x2 - x3, sy = y0 - y1 + y2 - y3;
     double dx1 = x1 - x2, dx2 = x3 - x2, dy1 = y1 - y2, dy2 = y3 - y2;
     double den = dx1 * dy2 - dx2 * dy1;
@@ -153,6 +171,7 @@ static void set_perspective(void)
     n[0] = m[4] * m[8] - m[5] * m[7]; n[1] = m[2] * m[7] - m[1] * m[8]; n[2] = m[1] * m[5] - m[2] * m[4];
     n[3] = m[5] * m[6] - m[3] * m[8]; n[4] = m[0] * m[8] - m[2] * m[6]; n[5] = m[2] * m[3] - m[0] * m[5];
     n[6] = m[3] * m[7] - m[4] * m[6]; n[7] = m[1] * m[6] - m[0] * m[7]; n[8] = m[0] * m[4] - m[1] * m[3];
+    map_frame();
 }
 
 static void open_display(void)
@@ -162,6 +181,12 @@ static void open_display(void)
     screen_w = DisplayWidth(display, DefaultScreen(display));
     screen_h = DisplayHeight(display, DefaultScreen(display));
     frame_source = malloc(sizeof *frame_source * FRAME_W * FRAME_H);
+    map_frame();
+}
+
+/* The screen pixel each frame pixel sees, for the current perspective. */
+static void map_frame(void)
+{
     if (!frame_source) return;
     for (int fy = 0; fy < FRAME_H; fy++)
         for (int fx = 0; fx < FRAME_W; fx++) {
@@ -170,6 +195,7 @@ static void open_display(void)
             frame_source[fy * FRAME_W + fx] = u >= 0 && u < 1 && v >= 0 && v < 1
                 ? (int)(v * screen_h) * screen_w + (int)(u * screen_w) : -1;
         }
+    have_grab = 0;
 }
 
 static unsigned channel(unsigned long pixel, unsigned long mask)
@@ -499,6 +525,7 @@ intptr_t sp3module_open(const char *path)
     if (!path || strcasecmp(path, sp3module_path) || !sp3module_plugged()) return -1;
     pthread_mutex_lock(&lock);
     start();
+    set_perspective();
     for (int i = 0; i < MAX_HANDLES; i++) {
         struct handle *h = &handles[i];
         if (h->value || h->queue) continue;

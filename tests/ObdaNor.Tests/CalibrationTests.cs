@@ -75,6 +75,67 @@ namespace ObdaNor.Tests
             }
         }
 
+        [Fact]
+        public void AutomaticCalibrationFindsTheTargetsTheModuleSeesAndStoresTheirPoints()
+        {
+            // A view of the screen that puts the five targets into the blocks the capture reads.
+            string camera = Path.Combine(Module.Folder, "camera");
+            File.WriteAllText(camera, "178 158 620 213 98 403 540 458");
+            try
+            {
+                Module.WriteCalibratedSettings();
+                // Ceiling mount: the fifth target, the lens centre, is at the top.
+                Module.WritePage(0x00, 0x0A, new[] { 50, 0, 40, 0 }.Concat(Page(0, TargetPoints).Skip(4)).Concat(new[] { 0, 24 }).ToArray());
+                using (SP3 sp3 = Module.Start())
+                {
+                    long mark = Module.LogMark();
+                    List<string> seen = Answer(() =>
+                    {
+                        sp3.toolStripMenuCAuto.PerformClick();
+                        Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("msg=0x8017"), 60000));
+                    }, null, DialogResult.OK);
+                    Assert.Equal(new[] { "Info.: " + Get(sp3, "AutoStr"), (string)Get(sp3, "Msg_CalibrationFinish") }, seen);
+                    Assert.Contains("flash write 0x00A0 page 0x0F", Module.LogSince(mark));
+                    // The centres of the targets in this view, within 40 units: the red frame and
+                    // diagonals of the calibration screen reach into the marks' search boxes.
+                    int[] centres = { 857, 752, 2271, 928, 601, 1536, 2015, 1712 };
+                    int flag;
+                    int[] stored = Stored(0xA0, out flag);
+                    Assert.Equal(1, flag);
+                    for (int i = 0; i < 8; i++)
+                        Assert.InRange(stored[i], centres[i] - 40, centres[i] + 40);
+                    Point touch = TouchAt(640, 400);
+                    Assert.InRange(touch.X, 615, 665);
+                    Assert.InRange(touch.Y, 375, 425);
+                }
+            }
+            finally
+            {
+                File.Delete(camera);
+            }
+        }
+
+        [Fact]
+        public void AFailedAutomaticCalibrationKeepsTheOldCalibrationAndTheTouches()
+        {
+            // The module's own view leaves most targets outside the blocks the capture reads.
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                long mark = Module.LogMark();
+                List<string> seen = Answer(() =>
+                {
+                    sp3.toolStripMenuCAuto.PerformClick();
+                    Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("msg=0x8017"), 60000));
+                }, null, DialogResult.OK);
+                Assert.Equal(new[] { "Info.: " + Get(sp3, "AutoStr"), "Info.: Auto calibration failed." }, seen);
+                Assert.DoesNotContain("flash write", Module.LogSince(mark));
+                Point touch = TouchAt(640, 400);
+                Assert.InRange(touch.X, 637, 643);
+                Assert.InRange(touch.Y, 397, 403);
+            }
+        }
+
         static void Escape(SP3 sp3)
         {
             Call(sp3, "CalibrationForm_KeyDown", Get(sp3, "CalibrationForm"), new KeyEventArgs(Keys.Escape));
