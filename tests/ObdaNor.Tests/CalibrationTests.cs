@@ -136,6 +136,70 @@ namespace ObdaNor.Tests
             }
         }
 
+        [Fact]
+        public void AScreenRatioWithoutCalibrationAsksOnceAndOkStartsTheAutomaticCalibration()
+        {
+            Module.WriteCalibratedSettings();
+            // 16:10, this screen's ratio, not calibrated (flag 0).
+            Module.WritePage(0xA0, 0x0F, Page(0, TargetPoints));
+            SP3 sp3 = null;
+            List<string> seen = Answer(() => sp3 = Module.Start());
+            using (sp3)
+            {
+                string prompt = "Info.: " + Get(sp3, "resStr2") + Environment.NewLine + "< 0 x 0---->1280x800>";
+                Assert.Equal(new[] { prompt }, seen);
+                Assert.Equal("16:10", sp3.label17.Text);
+                // Cancel built the warp of the stored points.
+                Point touch = TouchAt(640, 400);
+                Assert.InRange(touch.X, 637, 643);
+                Assert.InRange(touch.Y, 397, 403);
+
+                // Asked again while the prompt is open: no second prompt. OK: the automatic
+                // calibration asks next (and is cancelled).
+                seen = Answer(() => Call(sp3, "CheckScreenCaliFlag"), () => sp3.BeginInvoke(new Action(() => Call(sp3, "CheckScreenCaliFlag"))), DialogResult.OK);
+                Assert.Equal(new[] { prompt, "Info.: " + Get(sp3, "AutoStr") }, seen);
+            }
+        }
+
+        [Fact]
+        public void WarperMapsTheSourceCornersOntoTheDestinationCornersAndExtendsPastThem()
+        {
+            Warper warper = new Warper();
+            warper.setSource(468, 304, 2540, 304, 366, 1582, 2642, 1582);
+            warper.setDestination(128, 80, 1152, 80, 128, 720, 1152, 720);
+            warper.computeWarp();
+            // The four corners, then the screen's corners as the module sees them (frame x 4).
+            int[] source = TargetPoints.Concat(new[] { 224, 160, 2944, 1760 }).ToArray();
+            int[] screen = { 128, 80, 1152, 80, 128, 720, 1152, 720, 0, 0, 1280, 800 };
+            for (int i = 0; i < source.Length; i += 2)
+            {
+                float x = 0, y = 0;
+                warper.warp(source[i], source[i + 1], ref x, ref y);
+                Assert.InRange(x, screen[i] - 1, screen[i] + 1);
+                Assert.InRange(y, screen[i + 1] - 1, screen[i + 1] + 1);
+            }
+        }
+
+        [Fact]
+        public void DistortionCorrectionKeepsTheCentreAndTheRadiusAndScalesBetween()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                // Lens centre (1604, 900): offsets 100, -60 from the frame's middle; radius 1504.
+                float x = 0, y = 0;
+                sp3.DistortionCorrection(3008, 1920, 100, -60, 1604 + 752, 900, 10, ref x, ref y);
+                Assert.Equal(1604 + 752 * 0.925, x, 1);
+                Assert.Equal(900, y, 1);
+                sp3.DistortionCorrection(3008, 1920, 100, -60, 1604 + 1504, 900, 10, ref x, ref y);
+                Assert.Equal(3108, x, 1);
+                // K 0 keeps the point, its offset cut to whole units towards the centre.
+                sp3.DistortionCorrection(3008, 1920, 100, -60, 2000.6f, 500.4f, 0, ref x, ref y);
+                Assert.Equal(2000, x, 1);
+                Assert.Equal(501, y, 1);
+            }
+        }
+
         static void Escape(SP3 sp3)
         {
             Call(sp3, "CalibrationForm_KeyDown", Get(sp3, "CalibrationForm"), new KeyEventArgs(Keys.Escape));
@@ -185,8 +249,8 @@ namespace ObdaNor.Tests
 
         /// <summary>
         /// Runs action while a timer notes every message box ("title: text") and "finished"
-        /// notice it finds, calls onBox for each box and answers it with the next of answers
-        /// (Cancel when they run out).
+        /// notice it finds, calls onBox when it finds the first box and, one tick after finding
+        /// a box, answers it with the next of answers (Cancel when they run out).
         /// </summary>
         static List<string> Answer(Action action, Action onBox = null, params DialogResult[] answers)
         {
@@ -197,21 +261,18 @@ namespace ObdaNor.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !found.Contains(f)).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                     {
-                        if (form is DetectInterfereForm)
-                        {
-                            found.Add(form);
+                        if (form is DetectInterfereForm && found.Add(form))
                             seen.Add(((DetectInterfereForm)form).Label_Warning.Text);
-                        }
-                        else if (form.GetType().Name == "MessageBoxForm")
+                        else if (form.GetType().Name == "MessageBoxForm" && found.Add(form))
                         {
-                            found.Add(form);
                             seen.Add(form.Text + ": " + Get(form, "msgbox_text"));
-                            onBox?.Invoke();
-                            form.DialogResult = answered < answers.Length ? answers[answered] : DialogResult.Cancel;
-                            answered++;
+                            if (found.Count(f => !(f is DetectInterfereForm)) == 1)
+                                onBox?.Invoke();
                         }
+                        else if (form.GetType().Name == "MessageBoxForm" && form.DialogResult == DialogResult.None)
+                            form.DialogResult = answered < answers.Length ? answers[answered++] : DialogResult.Cancel;
                     }
                 };
                 timer.Start();
