@@ -65,6 +65,8 @@ namespace ObdaNor
         private bool ModuleCalibration;
         private int calibrationState;
         private int pointcount, pointcountrow, pointcountcol;
+        // The points a manual calibration has touched; they become srcX/srcY after the fourth.
+        private float[] touchX = new float[4], touchY = new float[4];
 
         // Touch tracking: one point history per pen, the pens in use, their speeds and last points,
         // and the raw camera coordinates of the latest frame.

@@ -148,8 +148,8 @@ namespace ObdaNor
             }
             else
             {
-                srcX[calibrationState - 1] = x;
-                srcY[calibrationState - 1] = y;
+                touchX[calibrationState - 1] = x;
+                touchY[calibrationState - 1] = y;
                 calibrationState++;
                 pointcountrow++;
                 target_Click();
@@ -159,7 +159,8 @@ namespace ObdaNor
 
         /// <summary>
         /// States 1 to 4 wait for the touch on the shown target. State 5 (all four corners
-        /// taken) builds the warp from srcX/srcY, keeps them as the points of the current
+        /// taken) makes the touched points srcX/srcY (until then the old ones stay, for an Escape),
+        /// builds the warp from them, keeps them as the points of the current
         /// aspect ratio, leaves calibration, writes flash, restarts HID and shows the notice.
         /// The calibration state is reset before anything that can pump messages, so a report
         /// handled meanwhile does not step calibration again.
@@ -169,6 +170,8 @@ namespace ObdaNor
             if (calibrationState != 5)
                 return;
 
+            touchX.CopyTo(srcX, 0);
+            touchY.CopyTo(srcY, 0);
             warper.setDestination(screenWidth * calibrationMargin, screenHeight * calibrationMargin, screenWidth * (1f - calibrationMargin), screenHeight * calibrationMargin,
                 screenWidth * calibrationMargin, screenHeight * (1f - calibrationMargin), screenWidth * (1f - calibrationMargin), screenHeight * (1f - calibrationMargin));
             warper.setSource(srcX[0], srcY[0], srcX[1], srcY[1], srcX[2], srcY[2], srcX[3], srcY[3]);

@@ -122,6 +122,16 @@ namespace ObdaNor.Tests
             Module.WriteCalibratedSettings();
             using (SP3 sp3 = Module.Start())
             {
+                // A manual calibration left after two touches far from the targets.
+                sp3.toolStripMenuCManual.PerformClick();
+                foreach (string wrong in new[] { "200 150", "1000 100" })
+                {
+                    int state = (int)Get(sp3, "calibrationState");
+                    Module.Touch(wrong);
+                    Module.Touch("");
+                    Assert.True(Module.Pump(() => (int)Get(sp3, "calibrationState") == state + 1));
+                }
+                Escape(sp3);
                 long mark = Module.LogMark();
                 List<string> seen = Answer(() =>
                 {
