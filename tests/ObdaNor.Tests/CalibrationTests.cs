@@ -84,7 +84,8 @@ namespace ObdaNor.Tests
             try
             {
                 Module.WriteCalibratedSettings();
-                // Ceiling mount: the fifth target, the lens centre, is at the top.
+                // Page 10 with a ceiling mount (threshold, exposure, points, 0, gain): the fifth
+                // target, the lens centre, is at the top.
                 Module.WritePage(0x00, 0x0A, new[] { 50, 0, 40, 0 }.Concat(Page(0, TargetPoints).Skip(4)).Concat(new[] { 0, 24 }).ToArray());
                 using (SP3 sp3 = Module.Start())
                 {
@@ -230,7 +231,7 @@ namespace ObdaNor.Tests
         }
 
         /// <summary>
-        /// A ratio page (flag, then the four points) or page 10's layout, as the bytes of a flash write.
+        /// The data of a ratio page's flash write: the flag, three zeros, then the four points.
         /// </summary>
         static int[] Page(int flag, int[] points)
         {
