@@ -65,6 +65,8 @@ namespace ObdaNor
         private bool ModuleCalibration;
         private int calibrationState;
         private int pointcount, pointcountrow, pointcountcol;
+        // The points a manual calibration has touched; they become srcX/srcY after the fourth.
+        private float[] touchX = new float[4], touchY = new float[4];
 
         // Touch tracking: one point history per pen, the pens in use, their speeds and last points,
         // and the raw camera coordinates of the latest frame.
@@ -125,7 +127,7 @@ namespace ObdaNor
         private int count, num, totalCenterPoint, movX, movY, startX, maxX, maxY, maxValue, searchSize, centerX, centerY;
         private bool isStartXValue, frontceilingflag, RedoCaliflag;
         private int maxAnalysisValue = 25;
-        private int keyValue = 60;
+        private int keyValue = 300;
         private int minXSearch, maxXSearch = 3008, maxYSearch = 1920;
         private int starNum = 3, starSize = 3;
         private int line_Length = 10;
