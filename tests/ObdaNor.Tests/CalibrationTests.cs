@@ -26,7 +26,7 @@ namespace ObdaNor.Tests
                 List<string> seen = Answer(() =>
                 {
                     sp3.toolStripMenuCManual.PerformClick();
-                    PictureBox target = (PictureBox)Get(sp3, "target");
+                    PictureBox target = (PictureBox)Module.Get(sp3, "target");
                     Assert.Equal(new Point(108, 60), target.Location);
                     Point[] next = { new Point(1132, 60), new Point(108, 700), new Point(1132, 700) };
                     for (int i = 0; i < 4; i++)
@@ -36,9 +36,9 @@ namespace ObdaNor.Tests
                         if (i < 3)
                             Assert.True(Module.Pump(() => target.Location == next[i]));
                     }
-                    Assert.True(Module.Pump(() => (int)Get(sp3, "calibrationState") == 0 && Application.OpenForms.OfType<DetectInterfereForm>().Count() == 0));
+                    Assert.True(Module.Pump(() => (int)Module.Get(sp3, "calibrationState") == 0 && Application.OpenForms.OfType<DetectInterfereForm>().Count() == 0));
                 });
-                Assert.Equal(new[] { (string)Get(sp3, "Msg_CalibrationFinish") }, seen);
+                Assert.Equal(new[] { (string)Module.Get(sp3, "Msg_CalibrationFinish") }, seen);
                 int flag;
                 Assert.Equal(TargetPoints, Stored(0xA0, out flag));
                 Assert.Equal(1, flag);
@@ -55,14 +55,14 @@ namespace ObdaNor.Tests
             using (SP3 sp3 = Module.Start())
             {
                 sp3.deviceCalibrationToolStripMenuItem.PerformClick();
-                Assert.Equal("<Device Calibration>:Please use the Light Pen to touch the target marks on the screen.", ((Label)Get(sp3, "DisplayText")).Text);
+                Assert.Equal("<Device Calibration>:Please use the Light Pen to touch the target marks on the screen.", ((Label)Module.Get(sp3, "DisplayText")).Text);
                 // Two touches far from the targets, then Escape.
                 foreach (string wrong in new[] { "200 150", "1000 100" })
                 {
-                    int state = (int)Get(sp3, "calibrationState");
+                    int state = (int)Module.Get(sp3, "calibrationState");
                     Module.Touch(wrong);
                     Module.Touch("");
-                    Assert.True(Module.Pump(() => (int)Get(sp3, "calibrationState") == state + 1));
+                    Assert.True(Module.Pump(() => (int)Module.Get(sp3, "calibrationState") == state + 1));
                 }
                 Escape(sp3);
                 Point touch = TouchAt(640, 400);
@@ -70,7 +70,7 @@ namespace ObdaNor.Tests
                 Assert.InRange(touch.Y, 397, 403);
 
                 sp3.toolStripMenuCManual.PerformClick();
-                Assert.Equal(Get(sp3, "Msg_Calibration"), ((Label)Get(sp3, "DisplayText")).Text);
+                Assert.Equal(Module.Get(sp3, "Msg_Calibration"), ((Label)Module.Get(sp3, "DisplayText")).Text);
                 Escape(sp3);
             }
         }
@@ -95,7 +95,7 @@ namespace ObdaNor.Tests
                         sp3.toolStripMenuCAuto.PerformClick();
                         Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("msg=0x8017"), 60000));
                     }, null, DialogResult.OK);
-                    Assert.Equal(new[] { "Info.: " + Get(sp3, "AutoStr"), (string)Get(sp3, "Msg_CalibrationFinish") }, seen);
+                    Assert.Equal(new[] { "Info.: " + Module.Get(sp3, "AutoStr"), (string)Module.Get(sp3, "Msg_CalibrationFinish") }, seen);
                     Assert.Contains("flash write 0x00A0 page 0x0F", Module.LogSince(mark));
                     // The centres of the targets in this view, within 40 units: the red frame and
                     // diagonals of the calibration screen reach into the marks' search boxes.
@@ -127,10 +127,10 @@ namespace ObdaNor.Tests
                 sp3.toolStripMenuCManual.PerformClick();
                 foreach (string wrong in new[] { "200 150", "1000 100" })
                 {
-                    int state = (int)Get(sp3, "calibrationState");
+                    int state = (int)Module.Get(sp3, "calibrationState");
                     Module.Touch(wrong);
                     Module.Touch("");
-                    Assert.True(Module.Pump(() => (int)Get(sp3, "calibrationState") == state + 1));
+                    Assert.True(Module.Pump(() => (int)Module.Get(sp3, "calibrationState") == state + 1));
                 }
                 Escape(sp3);
                 long mark = Module.LogMark();
@@ -139,7 +139,7 @@ namespace ObdaNor.Tests
                     sp3.toolStripMenuCAuto.PerformClick();
                     Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("msg=0x8017"), 60000));
                 }, null, DialogResult.OK);
-                Assert.Equal(new[] { "Info.: " + Get(sp3, "AutoStr"), "Info.: Auto calibration failed." }, seen);
+                Assert.Equal(new[] { "Info.: " + Module.Get(sp3, "AutoStr"), "Info.: Auto calibration failed." }, seen);
                 Assert.DoesNotContain("flash write", Module.LogSince(mark));
                 Point touch = TouchAt(640, 400);
                 Assert.InRange(touch.X, 637, 643);
@@ -157,7 +157,7 @@ namespace ObdaNor.Tests
             List<string> seen = Answer(() => sp3 = Module.Start());
             using (sp3)
             {
-                string prompt = "Info.: " + Get(sp3, "resStr2") + Environment.NewLine + "< 0 x 0---->1280x800>";
+                string prompt = "Info.: " + Module.Get(sp3, "resStr2") + Environment.NewLine + "< 0 x 0---->1280x800>";
                 Assert.Equal(new[] { prompt }, seen);
                 Assert.Equal("16:10", sp3.label17.Text);
                 // Cancel built the warp of the stored points.
@@ -167,8 +167,8 @@ namespace ObdaNor.Tests
 
                 // Asked again while the prompt is open: no second prompt. OK: the automatic
                 // calibration asks next (and is cancelled).
-                seen = Answer(() => Call(sp3, "CheckScreenCaliFlag"), () => sp3.BeginInvoke(new Action(() => Call(sp3, "CheckScreenCaliFlag"))), DialogResult.OK);
-                Assert.Equal(new[] { prompt, "Info.: " + Get(sp3, "AutoStr") }, seen);
+                seen = Answer(() => Module.Call(sp3, "CheckScreenCaliFlag"), () => sp3.BeginInvoke(new Action(() => Module.Call(sp3, "CheckScreenCaliFlag"))), DialogResult.OK);
+                Assert.Equal(new[] { prompt, "Info.: " + Module.Get(sp3, "AutoStr") }, seen);
             }
         }
 
@@ -213,7 +213,7 @@ namespace ObdaNor.Tests
 
         static void Escape(SP3 sp3)
         {
-            Call(sp3, "CalibrationForm_KeyDown", Get(sp3, "CalibrationForm"), new KeyEventArgs(Keys.Escape));
+            Module.Call(sp3, "CalibrationForm_KeyDown", Module.Get(sp3, "CalibrationForm"), new KeyEventArgs(Keys.Escape));
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace ObdaNor.Tests
                             seen.Add(((DetectInterfereForm)form).Label_Warning.Text);
                         else if (form.GetType().Name == "MessageBoxForm" && found.Add(form))
                         {
-                            seen.Add(form.Text + ": " + Get(form, "msgbox_text"));
+                            seen.Add(form.Text + ": " + Module.Get(form, "msgbox_text"));
                             if (found.Count(f => !(f is DetectInterfereForm)) == 1)
                                 onBox?.Invoke();
                         }
@@ -292,14 +292,6 @@ namespace ObdaNor.Tests
             return seen;
         }
 
-        static object Get(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-        }
 
-        static object Call(object owner, string name, params object[] args)
-        {
-            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, args);
-        }
     }
 }

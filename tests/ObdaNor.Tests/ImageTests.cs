@@ -14,20 +14,8 @@ namespace ObdaNor.Tests
     /// </summary>
     public class ImageTests
     {
-        static object Get(object o, string name)
-        {
-            return typeof(SP3).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
 
-        static void Set(object o, string name, object value)
-        {
-            typeof(SP3).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
-        }
 
-        static object Call(object o, string name, params object[] args)
-        {
-            return typeof(SP3).GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
-        }
 
         /// <summary>
         /// One output report to the module from a handle of the test's own.
@@ -110,8 +98,8 @@ namespace ObdaNor.Tests
             using (SP3 sp3 = Module.Start())
             {
                 Point raw = Finger(sp3, 640, 200);
-                Call(sp3, "PreviewWindow_Click", null, EventArgs.Empty);
-                PreviewForm preview = (PreviewForm)Get(sp3, "previewDialog");
+                Module.Call(sp3, "PreviewWindow_Click", null, EventArgs.Empty);
+                PreviewForm preview = (PreviewForm)Module.Get(sp3, "previewDialog");
                 Assert.True(Module.Pump(() => preview.pictureBox1.Image != null));
                 Bitmap image = (Bitmap)preview.pictureBox1.Image;
                 Assert.Equal(new Size(752, 480), image.Size);
@@ -129,16 +117,16 @@ namespace ObdaNor.Tests
             Module.WriteCalibratedSettings();
             using (SP3 sp3 = Module.Start())
             {
-                Call(sp3, "PreviewWindow_Click", null, EventArgs.Empty);
-                PreviewForm preview = (PreviewForm)Get(sp3, "previewDialog");
+                Module.Call(sp3, "PreviewWindow_Click", null, EventArgs.Empty);
+                PreviewForm preview = (PreviewForm)Module.Get(sp3, "previewDialog");
                 Assert.True(Module.Pump(() => preview.pictureBox1.Image != null));
-                ((Timer)Get(sp3, "imagetimer")).Stop();
+                ((Timer)Module.Get(sp3, "imagetimer")).Stop();
                 Module.Pump(() => false, 600);
                 // A version query from another handle puts a group-4 report numbered 0 before
                 // the first tile's 69 reports: the tile's own report 0 then breaks the sequence.
                 Send(0, 4, 0, 0);
                 Module.Pump(() => false, 200);
-                Call(sp3, "LoadShrunkImage2");
+                Module.Call(sp3, "LoadShrunkImage2");
                 Bitmap image = (Bitmap)preview.pictureBox1.Image;
                 Assert.Equal(0, image.GetPixel(128, 128).A);
                 Assert.Equal(255, image.GetPixel(384, 128).A);
@@ -156,7 +144,7 @@ namespace ObdaNor.Tests
             {
                 Point raw = Finger(sp3, 640, 200);
                 sp3.button1.PerformClick();
-                FullPreviewForm full = (FullPreviewForm)Get(sp3, "fullpreviewDialog");
+                FullPreviewForm full = (FullPreviewForm)Module.Get(sp3, "fullpreviewDialog");
                 full.btn_fullpreview.PerformClick();
                 Answer(() => full.btn_Save.PerformClick(), sp3.saveFileDialog1, file);
                 using (Bitmap saved = new Bitmap(file))
@@ -180,7 +168,7 @@ namespace ObdaNor.Tests
             using (SP3 sp3 = Module.Start())
             {
                 sp3.button1.PerformClick();
-                FullPreviewForm full = (FullPreviewForm)Get(sp3, "fullpreviewDialog");
+                FullPreviewForm full = (FullPreviewForm)Module.Get(sp3, "fullpreviewDialog");
                 long mark = Module.LogMark();
                 full.btn_Default.PerformClick();
                 Assert.Contains("digital gain regions 3 3 2 2 2 4 3 2 2 2 4 4 3 3 3 7 5 4 5 5 7 6 5 6 8 ", Module.LogSince(mark));
@@ -195,9 +183,9 @@ namespace ObdaNor.Tests
         /// </summary>
         static FullPreviewForm ManualMask(SP3 sp3)
         {
-            Call(sp3, "manualMaskToolStripMenuItem_Click", null, EventArgs.Empty);
-            FullPreviewForm full = (FullPreviewForm)Get(sp3, "fullpreviewDialog");
-            Assert.True(Module.Pump(() => ((Form)Get(sp3, "ImageCalibrationForm")).IsDisposed, 30000));
+            Module.Call(sp3, "manualMaskToolStripMenuItem_Click", null, EventArgs.Empty);
+            FullPreviewForm full = (FullPreviewForm)Module.Get(sp3, "fullpreviewDialog");
+            Assert.True(Module.Pump(() => ((Form)Module.Get(sp3, "ImageCalibrationForm")).IsDisposed, 30000));
             return full;
         }
 
@@ -251,9 +239,9 @@ namespace ObdaNor.Tests
             using (SP3 sp3 = Module.Start())
             {
                 sp3.button1.PerformClick();
-                FullPreviewForm full = (FullPreviewForm)Get(sp3, "fullpreviewDialog");
+                FullPreviewForm full = (FullPreviewForm)Module.Get(sp3, "fullpreviewDialog");
                 // Shutter closed: the whole frame is dark.
-                Assert.True((bool)Call(sp3, "CheckMaskImage"));
+                Assert.True((bool)Module.Call(sp3, "CheckMaskImage"));
                 // Shutter open on a black screen with a white patch over frame block (320,128):
                 // the three other blocks it reads are dark but not counted.
                 using (Form screen = new Form { FormBorderStyle = FormBorderStyle.None, BackColor = Color.Black, StartPosition = FormStartPosition.Manual, Bounds = Screen.PrimaryScreen.Bounds, TopMost = true })
@@ -261,8 +249,8 @@ namespace ObdaNor.Tests
                     screen.Controls.Add(new Panel { BackColor = Color.White, Bounds = new Rectangle(515, 175, 155, 170) });
                     screen.Show();
                     Module.Pump(() => false, 300);
-                    Call(sp3, "IRopen");
-                    Assert.False((bool)Call(sp3, "CheckMaskImage"));
+                    Module.Call(sp3, "IRopen");
+                    Assert.False((bool)Module.Call(sp3, "CheckMaskImage"));
                 }
                 SP3.MaskSetingMode = false;
                 full.btn_OK.PerformClick();
@@ -276,17 +264,17 @@ namespace ObdaNor.Tests
             string unplugged = Path.Combine(Module.Folder, "unplugged");
             using (SP3 sp3 = Module.Start())
             {
-                Assert.Null(Answer(() => Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
+                Assert.Null(Answer(() => Module.Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
                 File.WriteAllText(unplugged, "");
                 try
                 {
-                    Assert.Equal(Get(sp3, "Msg_Maskpreviewlong"), Answer(() => Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
+                    Assert.Equal(Module.Get(sp3, "Msg_Maskpreviewlong"), Answer(() => Module.Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
                 }
                 finally
                 {
                     File.Delete(unplugged);
                 }
-                Assert.Equal(Get(sp3, "Msg_Maskpreviewlong"), Answer(() => sp3.button10.PerformClick()));
+                Assert.Equal(Module.Get(sp3, "Msg_Maskpreviewlong"), Answer(() => sp3.button10.PerformClick()));
             }
         }
 
@@ -319,8 +307,8 @@ namespace ObdaNor.Tests
         /// </summary>
         static Form AutoMask(SP3 sp3)
         {
-            Set(sp3, "MaskAutoState", true);
-            Call(sp3, "autoMaskToolStripMenuItem_Click", null, EventArgs.Empty);
+            Module.Set(sp3, "MaskAutoState", true);
+            Module.Call(sp3, "autoMaskToolStripMenuItem_Click", null, EventArgs.Empty);
             return Marks();
         }
 
@@ -332,7 +320,7 @@ namespace ObdaNor.Tests
             {
                 long mark = Module.LogMark();
                 using (AutoMask(sp3))
-                    Assert.True(Module.Pump(() => !(bool)Get(sp3, "MaskAutoState"), 30000));
+                    Assert.True(Module.Pump(() => !(bool)Module.Get(sp3, "MaskAutoState"), 30000));
                 string[] log = Module.LogSince(mark).Split('\n');
                 int found = Array.FindIndex(log, l => l.StartsWith("mask on "));
                 int stored = Array.FindLastIndex(log, l => l.StartsWith("mask on "));
@@ -362,12 +350,12 @@ namespace ObdaNor.Tests
                 using (AutoMask(sp3))
                 {
                     Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("pre-mask on"), 30000));
-                    Call(sp3, "ImageCalibrationForm_KeyDown", null, new KeyEventArgs(Keys.Escape));
+                    Module.Call(sp3, "ImageCalibrationForm_KeyDown", null, new KeyEventArgs(Keys.Escape));
                 }
                 mark = Module.LogMark();
                 Module.Pump(() => false, 2000);
                 Assert.DoesNotContain("mask on", Module.LogSince(mark));
-                Assert.False((bool)Get(sp3, "MaskAutoState"));
+                Assert.False((bool)Module.Get(sp3, "MaskAutoState"));
             }
         }
     }

@@ -111,6 +111,26 @@ namespace ObdaNor.Tests
             return true;
         }
 
+        const System.Reflection.BindingFlags Members = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+
+        /// <summary>
+        /// The program's private fields and methods, as the tests reach them.
+        /// </summary>
+        public static object Get(object owner, string name)
+        {
+            return owner.GetType().GetField(name, Members).GetValue(owner);
+        }
+
+        public static void Set(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, Members).SetValue(owner, value);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, Members).Invoke(owner, args);
+        }
+
         /// <summary>
         /// Answers the next message box with this title, as a user would click its button.
         /// </summary>

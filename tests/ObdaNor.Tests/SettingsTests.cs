@@ -159,9 +159,9 @@ namespace ObdaNor.Tests
                     // The strip, right of the screen; flashTimer lets one touch be recorded per tick.
                     for (int step = 1; step <= 10; step++)
                     {
-                        Assert.True(Module.Pump(() => Field<bool>(sp3, "Delayflag")));
+                        Assert.True(Module.Pump(() => (bool)Module.Get(sp3, "Delayflag")));
                         Module.Touch("1300 " + (10 + 70 * step));
-                        Assert.True(Module.Pump(() => Field<int>(sp3, "N") == step));
+                        Assert.True(Module.Pump(() => (int)Module.Get(sp3, "N") == step));
                         Module.Touch("");
                     }
                     Assert.True(Module.Pump(() => File.Exists(ini)));
@@ -296,10 +296,6 @@ namespace ObdaNor.Tests
             Assert.Contains("previewform_btn_OK_Click", restart.StackTrace);
         }
 
-        static T Field<T>(SP3 sp3, string name)
-        {
-            return (T)typeof(SP3).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sp3);
-        }
 
         /// <summary>
         /// The hotkey code plays Windows' chimes.wav, which is not on this machine. Mono loads it
