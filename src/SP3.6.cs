@@ -1194,7 +1194,7 @@ namespace ObdaNor
 
         private void deviceCalibrationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The flag is set before Calibration_Click so that the call runs as module
+            // The flag is set before Menu_CalibrationManual_Click so that the call runs as module
             // calibration.
             ModuleCalibration = true;
             Menu_CalibrationManual_Click(sender, e);//ModuleCalibration function
