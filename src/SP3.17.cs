@@ -282,6 +282,10 @@ namespace ObdaNor
                 }
             }
             pictureBox1.Invalidate();
+            // The main window is shown here, so ShowHIDData's hidden-window branch never hands
+            // the points to an open sensitivity dialog: they go there from here.
+            if (thresholdDialog.Visible)
+                DrawPointOnThresholdForm(points, count);
         }
 
         /// <summary>

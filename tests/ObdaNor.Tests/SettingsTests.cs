@@ -28,6 +28,11 @@ namespace ObdaNor.Tests
                 Assert.Equal(61, sp3.numeric_threshold.Value);
                 Assert.Contains("threshold 61", Module.LogSince(mark));
 
+                Module.Touch("640 400");
+                Assert.True(Module.Pump(() => dialog.pictureBoxTouch.Image != null
+                    && ((System.Drawing.Bitmap)dialog.pictureBoxTouch.Image).GetPixel(1504 / 4, 913 / 4).R > 0));
+                Module.Touch("");
+
                 dialog.Close();
                 Assert.True(dialog.Visible);
 
