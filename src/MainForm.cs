@@ -62,6 +62,8 @@ namespace ObdaNor
         private TweenLibrary tween1;
         private bool cursorControl;
         private bool IntoCalibration;
+        // The touch that gave the last calibration point is still down: none of it is sent on.
+        private bool calibrationTouch;
         private bool ModuleCalibration;
         private int calibrationState;
         private int pointcount, pointcountrow, pointcountcol;

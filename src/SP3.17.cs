@@ -228,6 +228,7 @@ namespace ObdaNor
             CalibrationForm.Close();
             CalibrationForm.Dispose();
             cursorControl = true;
+            calibrationTouch = true;
             IntoCalibration = false;
             calibrationState = 0;
             ModuleCalibration = false;

@@ -1324,7 +1324,7 @@ namespace ObdaNor
 					{
 						calibrationstate();
 					}
-					else if (!IntoCalibration)
+					else if (!IntoCalibration && !calibrationTouch)
 					{
 						// First contact of a touch, when forwarding is enabled by checkBox1. This
 						// frame opens the histories and sends touch-down.
@@ -1833,6 +1833,7 @@ namespace ObdaNor
 				// new touch.
 				touchDown = false;
 				cursorControl = false;
+				calibrationTouch = false;
 				// A hotkey press is checked only on release, at the buffered position, and only
 				// once per trigger.
 				if (Trigerflag && !KeyState && ONOFFRecord > 0)
@@ -1917,6 +1918,9 @@ namespace ObdaNor
 				// No fingers: the pointer is released.
 				if (buffer[4] <= 0)
 				{
+					// A lift ends any hold: the right-click timer must not tick with no finger down.
+					XP_RKey_timer.Stop();
+					calibrationTouch = false;
 					if (MaskSetingMode)
 					{
 						FullPreviewForm.checkpoint = 0;
@@ -2306,7 +2310,7 @@ namespace ObdaNor
 				{
 					calibrationstate();
 				}
-				else if (!IntoCalibration)
+				else if (!IntoCalibration && !calibrationTouch)
 				{
 					// The first point's screen position is kept in wPx/wPy before edge clamping
 					// changes px1/py1.

@@ -20,11 +20,17 @@ for lib in hid setupapi; do
 done
 gcc -shared -fPIC -O2 -Wall -o "$out/user32.so" "$here/user32.c" -lX11 \
     -L"$out" -Wl,--no-as-needed -lkernel32 -Wl,-rpath,'$ORIGIN'
+# A copy running from a folder has its libraries mapped: each is replaced by a rename, never
+# written into, and left as it is when unchanged.
+install() {
+    cmp -s "$out/$1" "$2" || { cp "$out/$1" "$2.new" && mv -f "$2.new" "$2"; }
+}
 for dir in "$@"; do
     mkdir -p "$dir"
-    cp "$out/libsp3module.so" "$out/libkernel32.so" "$dir/"
-    cp "$out/user32.so" "$dir/libuser32.dll.so"
-    cp "$out/user32.so" "$dir/libUser32.dll.so"
-    cp "$out/hid.so" "$dir/libhid.dll.so"
-    cp "$out/setupapi.so" "$dir/libsetupapi.dll.so"
+    install libsp3module.so "$dir/libsp3module.so"
+    install libkernel32.so "$dir/libkernel32.so"
+    install user32.so "$dir/libuser32.dll.so"
+    install user32.so "$dir/libUser32.dll.so"
+    install hid.so "$dir/libhid.dll.so"
+    install setupapi.so "$dir/libsetupapi.dll.so"
 done

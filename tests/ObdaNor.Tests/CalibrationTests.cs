@@ -23,6 +23,7 @@ namespace ObdaNor.Tests
             Module.WritePage(0xA0, 0x0F, Page(1, TargetPoints.Select(v => v + 100).ToArray()));
             using (SP3 sp3 = Module.Start())
             {
+                long fourth = 0;
                 List<string> seen = Answer(() =>
                 {
                     sp3.toolStripMenuCManual.PerformClick();
@@ -31,7 +32,11 @@ namespace ObdaNor.Tests
                     Point[] next = { new Point(1132, 60), new Point(108, 700), new Point(1132, 700) };
                     for (int i = 0; i < 4; i++)
                     {
+                        fourth = Module.LogMark();
                         Module.Touch((target.Left + 20) + " " + (target.Top + 20));
+                        // The fourth target is held half a second: none of that touch goes out.
+                        if (i == 3)
+                            Module.Pump(() => false, 500);
                         Module.Touch("");
                         if (i < 3)
                             Assert.True(Module.Pump(() => target.Location == next[i]));
@@ -42,6 +47,8 @@ namespace ObdaNor.Tests
                 int flag;
                 Assert.Equal(TargetPoints, Stored(0xA0, out flag));
                 Assert.Equal(1, flag);
+                Module.Pump(() => false, 300);
+                Assert.DoesNotContain("touch id", Module.LogSince(fourth));
                 Point touch = TouchAt(640, 400);
                 Assert.InRange(touch.X, 637, 643);
                 Assert.InRange(touch.Y, 397, 403);

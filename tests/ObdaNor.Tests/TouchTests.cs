@@ -88,6 +88,17 @@ namespace ObdaNor.Tests
                 Assert.Matches(@"^mouse left x=6(39|40|41) y=(399|400)", log);
                 Assert.Matches(@"mouse left x=(699|700|701) y=4(19|20)\nmouse none x=(699|700|701) y=4(19|20)\n$", log);
 
+                // Taps resting 0.3 s, 1.5 s apart: the hold timer of one must not swallow the next.
+                mark = Module.LogMark();
+                foreach (int tap in new[] { 1, 2 })
+                {
+                    Module.Touch("500 300");
+                    Module.Pump(() => false, 300);
+                    Module.Touch("");
+                    Module.Pump(() => false, 1500);
+                }
+                Assert.Matches(@"^(mouse left x=\d+ y=\d+\n)+mouse none x=\d+ y=\d+\n(mouse left x=\d+ y=\d+\n)+mouse none x=\d+ y=\d+\n$", Module.LogSince(mark));
+
                 mark = Module.LogMark();
                 Module.Touch("640 400");
                 Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("mouse right"), 4000));
