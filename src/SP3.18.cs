@@ -289,11 +289,33 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// The region gain is not derived from the corners: the grid spans the whole 752x480
-        /// sensor. The table in Global.RegionGain / RegionGridX / RegionGridY is sent again.
+        /// The 5x5 gain regions follow the screen as the camera sees it: the inner grid lines lie
+        /// where the screen's fifths fall in the 752x480 frame (a quarter of the camera units of
+        /// srcX/srcY), X at half the screen's height and Y at half its width. The corners are
+        /// taken to the screen through the warp just built from them, and the screen back to the
+        /// camera through the reverse warp. The grid is then sent with the region gains.
         /// </summary>
         private void SetDigitalGain(float[] srcX, float[] srcY)
         {
+            float[] screenX = new float[4], screenY = new float[4];
+            for (int i = 0; i < 4; i++)
+                warper.warp(srcX[i], srcY[i], ref screenX[i], ref screenY[i]);
+            Warper toCamera = new Warper();
+            toCamera.setSource(screenX[0], screenY[0], screenX[1], screenY[1], screenX[2], screenY[2], screenX[3], screenY[3]);
+            toCamera.setDestination(srcX[0], srcY[0], srcX[1], srcY[1], srcX[2], srcY[2], srcX[3], srcY[3]);
+            toCamera.computeWarp();
+            float cameraX = 0f, cameraY = 0f;
+            for (int i = 1; i < 5; i++)
+            {
+                toCamera.warp(screenWidth * i / 5f, screenHeight / 2f, ref cameraX, ref cameraY);
+                Global.RegionGridX[i] = (int)(cameraX / 4f);
+                toCamera.warp(screenWidth / 2f, screenHeight * i / 5f, ref cameraX, ref cameraY);
+                Global.RegionGridY[i] = (int)(cameraY / 4f);
+            }
+            Global.RegionGridX[0] = 0;
+            Global.RegionGridX[5] = 752;
+            Global.RegionGridY[0] = 0;
+            Global.RegionGridY[5] = 480;
             UpdateDigitalGain(1);
         }
 

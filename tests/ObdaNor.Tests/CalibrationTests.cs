@@ -88,6 +88,7 @@ namespace ObdaNor.Tests
             // A view of the screen that puts the five targets into the blocks the capture reads.
             string camera = Path.Combine(Module.Folder, "camera");
             File.WriteAllText(camera, "178 158 620 213 98 403 540 458");
+            string grid;
             try
             {
                 Module.WriteCalibratedSettings();
@@ -115,7 +116,17 @@ namespace ObdaNor.Tests
                     Point touch = TouchAt(640, 400);
                     Assert.InRange(touch.X, 615, 665);
                     Assert.InRange(touch.Y, 375, 425);
+                    // The gain regions' grid: where the screen's fifths lie in this view, in
+                    // frame pixels (an even grid, as the view's sides are parallel).
+                    grid = Regex.Matches(Module.LogSince(mark), @"digital gain regions.* grid (x [\d,]+ y [\d,]+)").Cast<Match>().Last().Groups[1].Value;
+                    int[] fifths = { 0, 226, 315, 403, 492, 752, 0, 234, 283, 332, 381, 480 };
+                    int[] sent = Regex.Matches(grid, @"\d+").Cast<Match>().Select(m => int.Parse(m.Value)).ToArray();
+                    for (int i = 0; i < 12; i++)
+                        Assert.InRange(sent[i], fifths[i] - 8, fifths[i] + 8);
                 }
+                long restart = Module.LogMark();
+                using (Module.Start())
+                    Assert.Contains("grid " + grid, Module.LogSince(restart));
             }
             finally
             {
