@@ -5,7 +5,7 @@ namespace ObdaNor
 {
     /// <summary>
     /// A short notice box. SP3 sets timer1.Interval and the text of Label_Warning, then calls
-    /// ShowDialog (SP3.4.cs:173-179); the box closes itself on the first tick.
+    /// ShowDialog; the box closes itself on the first tick.
     /// </summary>
     public partial class DetectInterfereForm : Form
     {

@@ -98,7 +98,7 @@ namespace ObdaNor
             // 
             // pictureBox2
             // 
-            // The quick-scan tile, 64x64 enlarged 3 times (SP3.5.cs:990).
+            // The quick-scan tile, 64x64 enlarged 3 times.
             this.pictureBox2.Location = new System.Drawing.Point(776, 12);
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new System.Drawing.Size(192, 192);
@@ -150,7 +150,7 @@ namespace ObdaNor
             // 
             // numericPreviewUpDown
             // 
-            // Sent as a byte in the scan requests (SP3.5.cs:912, SP3.6.cs:421).
+            // Sent as a byte in the scan requests.
             this.numericPreviewUpDown.Location = new System.Drawing.Point(104, 46);
             this.numericPreviewUpDown.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
             this.numericPreviewUpDown.Name = "numericPreviewUpDown";
@@ -237,7 +237,7 @@ namespace ObdaNor
             // 
             // numeric_DGain
             // 
-            // Sent as a byte (SP3.2.cs:46); each step is 0.25x, so 4 is 1.00 X.
+            // Sent as a byte; each step is 0.25x, so 4 is 1.00 X.
             this.numeric_DGain.Location = new System.Drawing.Point(8, 48);
             this.numeric_DGain.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
             this.numeric_DGain.Name = "numeric_DGain";
@@ -319,7 +319,7 @@ namespace ObdaNor
             // 
             // Scantimer
             // 
-            // Repeats the quick scan; SP3 wires Tick (SP3.6.cs:890).
+            // Repeats the quick scan; SP3 wires Tick.
             this.Scantimer.Interval = 500;
             // 
             // FullPreviewForm

@@ -6,14 +6,14 @@ namespace ObdaNor
 {
     /// <summary>
     /// The engineering camera window (tooling / full preview). SP3 creates a new one per opening
-    /// and wires every control event itself (SP3.6.cs:882-904).
+    /// and wires every control event itself.
     /// </summary>
     public partial class FullPreviewForm : Form
     {
         /// <summary>
-        /// Live touch points, set by SP3.ShowHIDData while the mask is being set
-        /// (SP3.3.cs:143-144, cleared at 1764-1765). These properties forward to static fields,
-        /// so every FullPreviewForm shares them.
+        /// Live touch points, set by SP3.ShowHIDData while the mask is being set and cleared when
+        /// the fingers lift. These properties forward to static fields, so every FullPreviewForm
+        /// shares them.
         /// </summary>
         public static int checkpoint { get { return Global.checkpoint; } set { Global.checkpoint = value; } }
         public static Point[] pts2 { get { return Global.pts2; } set { Global.pts2 = value; } }
@@ -32,8 +32,8 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// Resets the region gains to the factory table (flash page 12, SP3.14.cs; the same
-        /// values as the fallback at SP3.2.cs:465-469).
+        /// Resets the region gains to the factory table (flash page 12; the same values as
+        /// readFlash's fallback).
         /// </summary>
         public void initialDefaultRegionGain()
         {
@@ -62,7 +62,7 @@ namespace ObdaNor
         private void pictureBox1_Paint(object sender, PaintEventArgs e)
         {
             // Touch points are raw camera units (3008x1920); the image is a quarter of that
-            // (752x480), as in SP3's pictureBox1_Paint (SP3.7.cs:181).
+            // (752x480), as in SP3's pictureBox1_Paint.
             for (int i = 0; i < checkpoint; i++)
             {
                 e.Graphics.FillEllipse(Brushes.Red, pts2[i].X / 4 - 3, pts2[i].Y / 4 - 3, 6, 6);

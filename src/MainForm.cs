@@ -79,7 +79,7 @@ namespace ObdaNor
             ePoint9 = new System.Collections.Generic.List<System.Drawing.Point>(), ePoint10 = new System.Collections.Generic.List<System.Drawing.Point>();
         private bool pen1Use, pen2Use, pen3Use, pen4Use, pen5Use, pen6Use, pen7Use, pen8Use, pen9Use, pen10Use;
         private bool oldPen1Use, oldPen2Use, oldPen3Use, oldPen4Use, oldPen5Use, oldPen6Use, oldPen7Use, oldPen8Use, oldPen9Use, oldPen10Use;
-        // A pen that has just landed moves with the starting speed 60 (SP3.3.cs), the first touch too.
+        // A pen that has just landed moves with the starting speed 60 (ShowHIDData), the first touch too.
         private double speed1 = 60.0, speed2 = 60.0, speed3 = 60.0, speed4 = 60.0, speed5 = 60.0, speed6 = 60.0, speed7 = 60.0, speed8 = 60.0, speed9 = 60.0, speed10 = 60.0;
         private double oldspeed1, oldspeed2, oldspeed3, oldspeed4, oldspeed5, oldspeed6, oldspeed7, oldspeed8, oldspeed9, oldspeed10;
         private System.Drawing.Point p1LastPoint, p2LastPoint, p3LastPoint, p4LastPoint, p5LastPoint, p6LastPoint, p7LastPoint, p8LastPoint, p9LastPoint, p10LastPoint;

@@ -3,8 +3,7 @@ using System.Windows.Forms;
 namespace ObdaNor
 {
     /// <summary>
-    /// The type of SP3's MaskCalibrationForm field; SP3 only stops its zerodeta_timer
-    /// (SP3.10.cs:282).
+    /// The type of SP3's MaskCalibrationForm field; SP3 only stops its zerodeta_timer.
     /// </summary>
     public partial class MaskCalibrationForm : Form
     {

@@ -172,13 +172,52 @@ namespace ObdaNor
 
             touchX.CopyTo(srcX, 0);
             touchY.CopyTo(srcY, 0);
-            warper.setDestination(screenWidth * calibrationMargin, screenHeight * calibrationMargin, screenWidth * (1f - calibrationMargin), screenHeight * calibrationMargin,
-                screenWidth * calibrationMargin, screenHeight * (1f - calibrationMargin), screenWidth * (1f - calibrationMargin), screenHeight * (1f - calibrationMargin));
+            SetMarginDestination();
             warper.setSource(srcX[0], srcY[0], srcX[1], srcY[1], srcX[2], srcY[2], srcX[3], srcY[3]);
             warper.computeWarp();
 
-            // The same ratio sets CheckScreenCaliFlag reads; "others" also keeps the screen size
-            // it was calibrated on (flash page 11).
+            string aspectRatio = StoreRatioPoints();
+
+            label17.Text = aspectRatio;
+            label18.Text = Screen.PrimaryScreen.Bounds.Width + "x" + Screen.PrimaryScreen.Bounds.Height;
+            Pt1_list.Text = "(" + srcX[0].ToString() + "," + srcY[0].ToString() + ")";
+            Pt2_list.Text = "(" + srcX[1].ToString() + "," + srcY[1].ToString() + ")";
+            Pt3_list.Text = "(" + srcX[2].ToString() + "," + srcY[2].ToString() + ")";
+            Pt4_list.Text = "(" + srcX[3].ToString() + "," + srcY[3].ToString() + ")";
+
+            // End of calibration, as the Escape path of CalibrationForm_KeyDown.
+            SendCalibrationEnd();
+            CalibrationForm.Close();
+            CalibrationForm.Dispose();
+            cursorControl = true;
+            calibrationTouch = true;
+            IntoCalibration = false;
+            calibrationState = 0;
+            ModuleCalibration = false;
+
+            // saveCalibrationData shows the cursor again and writes flash.
+            saveCalibrationData();
+            StartHID();
+            loadCalibrationDataInfo();
+        }
+
+        /// <summary>
+        /// The warp's destination: the targets' places, the screen's corners inset by
+        /// calibrationMargin.
+        /// </summary>
+        private void SetMarginDestination()
+        {
+            warper.setDestination(screenWidth * calibrationMargin, screenHeight * calibrationMargin, screenWidth * (1f - calibrationMargin), screenHeight * calibrationMargin,
+                screenWidth * calibrationMargin, screenHeight * (1f - calibrationMargin), screenWidth * (1f - calibrationMargin), screenHeight * (1f - calibrationMargin));
+        }
+
+        /// <summary>
+        /// Keeps srcX/srcY as the points of the screen's aspect ratio, the sets CheckScreenCaliFlag
+        /// reads, and sets that ratio's flag; "others" also keeps the screen size it was calibrated
+        /// on (flash page 11). Returns the ratio.
+        /// </summary>
+        private string StoreRatioPoints()
+        {
             string aspectRatio = CheckAspectRatio();
             if (aspectRatio == "4:3")
             {
@@ -212,31 +251,19 @@ namespace ObdaNor
                 ScreenWidthInflash = screenWidth;
                 ScreenHeightInflash = screenHeight;
             }
+            return aspectRatio;
+        }
 
-            label17.Text = aspectRatio;
-            label18.Text = Screen.PrimaryScreen.Bounds.Width + "x" + Screen.PrimaryScreen.Bounds.Height;
-            Pt1_list.Text = "(" + srcX[0].ToString() + "," + srcY[0].ToString() + ")";
-            Pt2_list.Text = "(" + srcX[1].ToString() + "," + srcY[1].ToString() + ")";
-            Pt3_list.Text = "(" + srcX[2].ToString() + "," + srcY[2].ToString() + ")";
-            Pt4_list.Text = "(" + srcX[3].ToString() + "," + srcY[3].ToString() + ")";
-
-            // End of calibration, as the Escape path of CalibrationForm_KeyDown.
-            IntPtr F_AppName = Win32Api.FindWindow(null, "LightPenIII");
-            if (F_AppName == IntPtr.Zero)
-                F_AppName = Win32Api.FindWindow(null, AppName);
-            Win32Api.SendMessage(F_AppName, 0x8017u, IntPtr.Zero, IntPtr.Zero);
-            CalibrationForm.Close();
-            CalibrationForm.Dispose();
-            cursorControl = true;
-            calibrationTouch = true;
-            IntoCalibration = false;
-            calibrationState = 0;
-            ModuleCalibration = false;
-
-            // saveCalibrationData shows the cursor again and writes flash.
-            saveCalibrationData();
-            StartHID();
-            loadCalibrationDataInfo();
+        /// <summary>
+        /// Tells the driver window ("LightPenIII", else this program's own) that calibration has
+        /// ended: 0x8017 (32791), paired with the start message.
+        /// </summary>
+        private void SendCalibrationEnd()
+        {
+            IntPtr hWnd = Win32Api.FindWindow(null, "LightPenIII");
+            if (hWnd == IntPtr.Zero)
+                hWnd = Win32Api.FindWindow(null, AppName);
+            Win32Api.SendMessage(hWnd, 0x8017u, IntPtr.Zero, IntPtr.Zero);
         }
 
         #endregion

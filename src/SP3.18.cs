@@ -81,8 +81,7 @@ namespace ObdaNor
                         }
                         else
                         {
-                            warper.setDestination(screenWidth * calibrationMargin, screenHeight * calibrationMargin, screenWidth * (1f - calibrationMargin), screenHeight * calibrationMargin,
-                                screenWidth * calibrationMargin, screenHeight * (1f - calibrationMargin), screenWidth * (1f - calibrationMargin), screenHeight * (1f - calibrationMargin));
+                            SetMarginDestination();
                         }
                         writePointToList();
                     }
@@ -97,8 +96,7 @@ namespace ObdaNor
             {
                 oldSrcX.CopyTo(srcX, 0);
                 oldSrcY.CopyTo(srcY, 0);
-                warper.setDestination(screenWidth * calibrationMargin, screenHeight * calibrationMargin, screenWidth * (1f - calibrationMargin), screenHeight * calibrationMargin,
-                    screenWidth * calibrationMargin, screenHeight * (1f - calibrationMargin), screenWidth * (1f - calibrationMargin), screenHeight * (1f - calibrationMargin));
+                SetMarginDestination();
                 warper.setSource(srcX[0], srcY[0], srcX[1], srcY[1], srcX[2], srcY[2], srcX[3], srcY[3]);
                 warper.computeWarp();
             }
@@ -143,52 +141,17 @@ namespace ObdaNor
             {
                 // The new points become those of the current aspect ratio, as after a manual
                 // calibration, and are written with them.
-                string aspectRatio = CheckAspectRatio();
-                if (aspectRatio == "4:3")
-                {
-                    srcX.CopyTo(srcX_43, 0);
-                    srcY.CopyTo(srcY_43, 0);
-                    flag43 = 1;
-                }
-                else if (aspectRatio == "16:9")
-                {
-                    srcX.CopyTo(srcX_1609, 0);
-                    srcY.CopyTo(srcY_1609, 0);
-                    flag1609 = 1;
-                }
-                else if (aspectRatio == "16:10")
-                {
-                    srcX.CopyTo(srcX_1610, 0);
-                    srcY.CopyTo(srcY_1610, 0);
-                    flag1610 = 1;
-                }
-                else if (aspectRatio == "5:4")
-                {
-                    srcX.CopyTo(srcX_54, 0);
-                    srcY.CopyTo(srcY_54, 0);
-                    flag54 = 1;
-                }
-                else
-                {
-                    srcX.CopyTo(srcX_else, 0);
-                    srcY.CopyTo(srcY_else, 0);
-                    flagothers = 1;
-                    ScreenWidthInflash = screenWidth;
-                    ScreenHeightInflash = screenHeight;
-                }
+                StoreRatioPoints();
                 btn_writeFlash_Click(null, null);
             }
 
             // Leaves the form as Escape does, and tells the driver window that calibration has
-            // ended (32791, paired with the start message).
+            // ended.
             bool failed = RedoCaliflag;
             bool autoMask = MaskAutoState;
             ImageCalibrationForm.Close();
             ImageCalibrationForm.Dispose();
-            IntPtr hWnd = Win32Api.FindWindow(null, "LightPenIII");
-            if (hWnd == IntPtr.Zero)
-                hWnd = Win32Api.FindWindow(null, AppName);
-            Win32Api.SendMessage(hWnd, 0x8017u, IntPtr.Zero, IntPtr.Zero);
+            SendCalibrationEnd();
             // On success saveCalibrationData has already shown the cursor.
             if (failed)
                 Cursor.Show();
@@ -231,9 +194,6 @@ namespace ObdaNor
         {
             mask_timer.Stop();
             maskdelay_timer.Stop();
-            // Escape has already closed the form and restored the rest.
-            if (!MaskAutoState)
-                return;
 
             Global.MaskP1 = PreMaskP1;
             Global.MaskP2 = PreMaskP2;
@@ -244,10 +204,7 @@ namespace ObdaNor
 
             ImageCalibrationForm.Close();
             ImageCalibrationForm.Dispose();
-            IntPtr hWnd = Win32Api.FindWindow(null, "LightPenIII");
-            if (hWnd == IntPtr.Zero)
-                hWnd = Win32Api.FindWindow(null, AppName);
-            Win32Api.SendMessage(hWnd, 32791u, IntPtr.Zero, IntPtr.Zero);
+            SendCalibrationEnd();
             MaskAutoState = false;
             Autocounter = 0;
             notifyIcon1.ContextMenuStrip.Enabled = true;

@@ -64,7 +64,7 @@ namespace ObdaNor
             // 
             // ThresholdtrackBar
             // 
-            // Steps 1 to 10 (SP3.14.cs:370-462).
+            // Steps 1 to 10.
             this.ThresholdtrackBar.Location = new System.Drawing.Point(120, 502);
             this.ThresholdtrackBar.Minimum = 1;
             this.ThresholdtrackBar.Maximum = 10;

@@ -4,7 +4,7 @@ namespace ObdaNor
 {
     /// <summary>
     /// The sensitivity dialog. SP3 wires Load, FormClosing, ThresholdtrackBar.ValueChanged and
-    /// btn_Threshold_Exit.Click itself (SP3.14.cs:341-344).
+    /// btn_Threshold_Exit.Click itself.
     /// </summary>
     public partial class ThresholdForm : Form
     {

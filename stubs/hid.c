@@ -1,17 +1,12 @@
 /* Stand-in for the Windows hid.dll functions that ObdaNor calls (Win32Api.cs), for running it
  * under Mono on Linux. They describe the stand-in camera module (module.c): the HID interface
- * class GUID, its VID 0xF055 / PID 0x5303 / version 0x0100, its capabilities (65-byte input and
- * output reports), and HidD_FlushQueue empties the input queue of one of its handles. */
+ * class GUID, its capabilities (65-byte input and output reports), and HidD_FlushQueue empties
+ * the input queue of one of its handles. */
 #include "module.h"
 #include <string.h>
 
 #define HIDP_STATUS_SUCCESS 0x00110000
 #define HIDP_STATUS_INVALID_PREPARSED_DATA 0xC0110001
-
-struct attributes {
-    int32_t size;
-    uint16_t vendor_id, product_id, version_number;
-};
 
 struct caps {
     uint16_t usage, usage_page, input_report_length, output_report_length, feature_report_length;
@@ -25,15 +20,6 @@ static char preparsed_data;
 void HidD_GetHidGuid(unsigned char *guid)
 {
     memcpy(guid, sp3module_hid_guid, 16);
-}
-
-int HidD_GetAttributes(intptr_t handle, struct attributes *attributes)
-{
-    if (!sp3module_is_open(handle)) return 0;
-    attributes->vendor_id = SP3MODULE_VID;
-    attributes->product_id = SP3MODULE_PID;
-    attributes->version_number = SP3MODULE_VERSION;
-    return 1;
 }
 
 int HidD_GetPreparsedData(intptr_t handle, intptr_t *preparsed)

@@ -5,9 +5,6 @@
 #define SP3_MODULE_H
 #include <stdint.h>
 
-#define SP3MODULE_VID 0xF055
-#define SP3MODULE_PID 0x5303
-#define SP3MODULE_VERSION 0x0100
 #define SP3MODULE_REPORT 65
 
 /* The device path of its one HID interface. */

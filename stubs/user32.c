@@ -7,7 +7,7 @@
  * (PostMessage succeeds, SendMessage gives 0).
  * GetSystemMetrics(94, SM_DIGITIZER): 0xC1 (integrated touch, multi-input, ready) while the
  * stand-in camera module is plugged in (no file "unplugged" in its folder), else 0.
- * RegisterHotKey / UnregisterHotKey: succeed. */
+ * UnregisterHotKey: succeeds. */
 #include "devlog.h"
 #include <stdint.h>
 #include <unistd.h>
@@ -62,11 +62,6 @@ int PostMessage(intptr_t hwnd, int msg, intptr_t wparam, intptr_t lparam)
 {
     device_log("host PostMessage hwnd=0x%lx msg=0x%x wParam=%ld lParam=%ld",
                (long)hwnd, msg, (long)wparam, (long)lparam);
-    return 1;
-}
-
-int RegisterHotKey(intptr_t hwnd, int id, int modifiers, int vk)
-{
     return 1;
 }
 
