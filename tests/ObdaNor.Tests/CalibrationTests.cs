@@ -24,7 +24,7 @@ namespace ObdaNor.Tests
             using (SP3 sp3 = Module.Start())
             {
                 long fourth = 0;
-                List<string> seen = Answer(() =>
+                List<string> seen = Module.Answer(() =>
                 {
                     sp3.toolStripMenuCManual.PerformClick();
                     PictureBox target = (PictureBox)Module.Get(sp3, "target");
@@ -98,7 +98,7 @@ namespace ObdaNor.Tests
                 using (SP3 sp3 = Module.Start())
                 {
                     long mark = Module.LogMark();
-                    List<string> seen = Answer(() =>
+                    List<string> seen = Module.Answer(() =>
                     {
                         sp3.toolStripMenuCAuto.PerformClick();
                         Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("msg=0x8017"), 60000));
@@ -152,7 +152,7 @@ namespace ObdaNor.Tests
                 }
                 Escape(sp3);
                 long mark = Module.LogMark();
-                List<string> seen = Answer(() =>
+                List<string> seen = Module.Answer(() =>
                 {
                     sp3.toolStripMenuCAuto.PerformClick();
                     Assert.True(Module.Pump(() => Module.LogSince(mark).Contains("msg=0x8017"), 60000));
@@ -172,7 +172,7 @@ namespace ObdaNor.Tests
             // 16:10, this screen's ratio, not calibrated (flag 0).
             Module.WritePage(0xA0, 0x0F, Page(0, TargetPoints));
             SP3 sp3 = null;
-            List<string> seen = Answer(() => sp3 = Module.Start());
+            List<string> seen = Module.Answer(() => sp3 = Module.Start());
             using (sp3)
             {
                 string prompt = "Info.: " + Module.Get(sp3, "resStr2") + Environment.NewLine + "< 0 x 0---->1280x800>";
@@ -185,7 +185,7 @@ namespace ObdaNor.Tests
 
                 // Asked again while the prompt is open: no second prompt. OK: the automatic
                 // calibration asks next (and is cancelled).
-                seen = Answer(() => Module.Call(sp3, "CheckScreenCaliFlag"), () => sp3.BeginInvoke(new Action(() => Module.Call(sp3, "CheckScreenCaliFlag"))), DialogResult.OK);
+                seen = Module.Answer(() => Module.Call(sp3, "CheckScreenCaliFlag"), () => sp3.BeginInvoke(new Action(() => Module.Call(sp3, "CheckScreenCaliFlag"))), DialogResult.OK);
                 Assert.Equal(new[] { prompt, "Info.: " + Module.Get(sp3, "AutoStr") }, seen);
             }
         }
@@ -275,41 +275,5 @@ namespace ObdaNor.Tests
                 points[i] = flash[2 * address + 5 + 2 * i] | flash[2 * address + 6 + 2 * i] << 8;
             return points;
         }
-
-        /// <summary>
-        /// Runs action while a timer notes every message box ("title: text") and "finished"
-        /// notice it finds, calls onBox when it finds the first box and, one tick after finding
-        /// a box, answers it with the next of answers (Cancel when they run out).
-        /// </summary>
-        static List<string> Answer(Action action, Action onBox = null, params DialogResult[] answers)
-        {
-            List<string> seen = new List<string>();
-            HashSet<Form> found = new HashSet<Form>();
-            int answered = 0;
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                    {
-                        if (form is DetectInterfereForm && found.Add(form))
-                            seen.Add(((DetectInterfereForm)form).Label_Warning.Text);
-                        else if (form.GetType().Name == "MessageBoxForm" && found.Add(form))
-                        {
-                            seen.Add(form.Text + ": " + Module.Get(form, "msgbox_text"));
-                            if (found.Count(f => !(f is DetectInterfereForm)) == 1)
-                                onBox?.Invoke();
-                        }
-                        else if (form.GetType().Name == "MessageBoxForm" && form.DialogResult == DialogResult.None)
-                            form.DialogResult = answered < answers.Length ? answers[answered++] : DialogResult.Cancel;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return seen;
-        }
-
-
     }
 }

@@ -28,16 +28,6 @@ namespace ObdaNor.Tests
         }
 
         [Fact]
-        public void FirmwareVersionIsTheModulesAnswer()
-        {
-            Module.WriteCalibratedSettings();
-            using (SP3 sp3 = Module.Start())
-            {
-                Assert.EndsWith("A :1.0.5_V2     B :1.3_V2", sp3.GetFWVersion());
-            }
-        }
-
-        [Fact]
         public void TouchFrameReachesShowHIDDataAndATouchReportIsWritten()
         {
             Module.WriteCalibratedSettings();

@@ -14,23 +14,6 @@ namespace ObdaNor.Tests
     /// </summary>
     public class ImageTests
     {
-
-
-
-        /// <summary>
-        /// One output report to the module from a handle of the test's own.
-        /// </summary>
-        static void Send(params byte[] bytes)
-        {
-            byte[] report = new byte[65];
-            bytes.CopyTo(report, 0);
-            IntPtr handle = Win32Api.CreateFile(@"\\?\hid#vid_f055&pid_5303#7&1a2b3c4d&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}",
-                Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, IntPtr.Zero, Win32Api.OPEN_EXISTING, 0, IntPtr.Zero);
-            uint written;
-            Win32Api.WriteFile(handle, report, 65, out written, IntPtr.Zero);
-            Win32Api.CloseHandle(handle);
-        }
-
         /// <summary>
         /// Holds a finger at a screen point and returns its raw camera point, as the main
         /// window's log lists it ("1 points X ,Y").
@@ -53,42 +36,23 @@ namespace ObdaNor.Tests
         }
 
         /// <summary>
-        /// Runs the action and answers the modal box it opens: a message box is closed and its
-        /// text returned; the file dialog, if given, gets the file name and Save.
+        /// Runs the action and answers the file dialog it opens with the file name and Save.
         /// </summary>
-        static string Answer(Action action, FileDialog dialog = null, string fileName = null)
+        static void Save(Action action, FileDialog dialog, string fileName)
         {
-            string text = null;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            using (Timer timer = new Timer { Interval = 100 })
             {
-                foreach (Form form in Application.OpenForms)
+                timer.Tick += (s, e) =>
                 {
-                    FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (message != null)
+                    if (((Form)typeof(FileDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Visible)
                     {
-                        text = (string)message.GetValue(form);
-                        form.Close();
-                        return;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = fileName;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
                     }
-                }
-                Form dialogForm = dialog == null ? null : (Form)typeof(FileDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                if (dialogForm != null && dialogForm.Visible)
-                {
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = fileName;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
-                }
-            };
-            timer.Start();
-            try
-            {
+                };
+                timer.Start();
                 action();
             }
-            finally
-            {
-                timer.Dispose();
-            }
-            return text;
         }
 
         [Fact]
@@ -124,7 +88,7 @@ namespace ObdaNor.Tests
                 Module.Pump(() => false, 600);
                 // A version query from another handle puts a group-4 report numbered 0 before
                 // the first tile's 69 reports: the tile's own report 0 then breaks the sequence.
-                Send(0, 4, 0, 0);
+                Module.Send(0, 4, 0, 0);
                 Module.Pump(() => false, 200);
                 Module.Call(sp3, "LoadShrunkImage2");
                 Bitmap image = (Bitmap)preview.pictureBox1.Image;
@@ -146,7 +110,7 @@ namespace ObdaNor.Tests
                 sp3.button1.PerformClick();
                 FullPreviewForm full = (FullPreviewForm)Module.Get(sp3, "fullpreviewDialog");
                 full.btn_fullpreview.PerformClick();
-                Answer(() => full.btn_Save.PerformClick(), sp3.saveFileDialog1, file);
+                Save(() => full.btn_Save.PerformClick(), sp3.saveFileDialog1, file);
                 using (Bitmap saved = new Bitmap(file))
                 {
                     Assert.Equal(new Size(752, 480), saved.Size);
@@ -264,17 +228,17 @@ namespace ObdaNor.Tests
             string unplugged = Path.Combine(Module.Folder, "unplugged");
             using (SP3 sp3 = Module.Start())
             {
-                Assert.Null(Answer(() => Module.Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
+                Assert.Empty(Module.Answer(() => Module.Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
                 File.WriteAllText(unplugged, "");
                 try
                 {
-                    Assert.Equal(Module.Get(sp3, "Msg_Maskpreviewlong"), Answer(() => Module.Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
+                    Assert.Equal(new[] { "Info.: " + Module.Get(sp3, "Msg_Maskpreviewlong") }, Module.Answer(() => Module.Call(sp3, "deviceCheckToolStripMenuItem_Click", null, EventArgs.Empty)));
                 }
                 finally
                 {
                     File.Delete(unplugged);
                 }
-                Assert.Equal(Module.Get(sp3, "Msg_Maskpreviewlong"), Answer(() => sp3.button10.PerformClick()));
+                Assert.Equal(new[] { "Info.: " + Module.Get(sp3, "Msg_Maskpreviewlong") }, Module.Answer(() => sp3.button10.PerformClick()));
             }
         }
 

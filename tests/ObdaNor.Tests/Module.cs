@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -22,7 +24,7 @@ namespace ObdaNor.Tests
 
         public static void WritePage(int address, byte tag, params int[] data)
         {
-            byte[] report = new byte[65];
+            byte[] report = new byte[6 + data.Length];
             report[1] = 2;
             report[2] = 1;
             report[3] = (byte)(address & 0xFF);
@@ -30,6 +32,16 @@ namespace ObdaNor.Tests
             report[5] = tag;
             for (int i = 0; i < data.Length; i++)
                 report[6 + i] = (byte)data[i];
+            Send(report);
+        }
+
+        /// <summary>
+        /// One output report to the module from a handle of the test's own.
+        /// </summary>
+        public static void Send(params byte[] bytes)
+        {
+            byte[] report = new byte[65];
+            bytes.CopyTo(report, 0);
             IntPtr handle = Win32Api.CreateFile(DevicePath, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, IntPtr.Zero, Win32Api.OPEN_EXISTING, 0, IntPtr.Zero);
             uint written;
             Win32Api.WriteFile(handle, report, 65, out written, IntPtr.Zero);
@@ -132,23 +144,39 @@ namespace ObdaNor.Tests
         }
 
         /// <summary>
-        /// Answers the next message box with this title, as a user would click its button.
+        /// Runs action while a timer notes every message box ("title: text") and "finished" notice
+        /// it finds, calls onBox when it finds the first box and, one tick after finding a box,
+        /// answers it with the next of answers (Cancel when they run out); the timer goes on for
+        /// 300 ms after action.
         /// </summary>
-        public static void Answer(string title, DialogResult answer)
+        public static List<string> Answer(Action action, Action onBox = null, params DialogResult[] answers)
         {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
+            List<string> seen = new List<string>();
+            HashSet<Form> found = new HashSet<Form>();
+            int answered = 0;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                foreach (Form form in Application.OpenForms)
-                    if (form.Text == title)
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                     {
-                        timer.Stop();
-                        form.DialogResult = answer;
-                        break;
+                        if (form is DetectInterfereForm && found.Add(form))
+                            seen.Add(((DetectInterfereForm)form).Label_Warning.Text);
+                        else if (form.GetType().Name == "MessageBoxForm" && found.Add(form))
+                        {
+                            seen.Add(form.Text + ": " + Get(form, "msgbox_text"));
+                            if (found.Count(f => !(f is DetectInterfereForm)) == 1)
+                                onBox?.Invoke();
+                        }
+                        else if (form.GetType().Name == "MessageBoxForm" && form.DialogResult == DialogResult.None)
+                            form.DialogResult = answered < answers.Length ? answers[answered++] : DialogResult.Cancel;
                     }
-            };
-            timer.Start();
+                };
+                timer.Start();
+                action();
+                Pump(() => false, 300);
+            }
+            return seen;
         }
 
         /// <summary>

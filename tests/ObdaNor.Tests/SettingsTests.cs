@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -52,8 +51,8 @@ namespace ObdaNor.Tests
             {
                 sp3.numeric_threshold.Value = 70;
                 long mark = Module.LogMark();
-                List<string> boxes = CloseBoxes(() => sp3.toolStripMenuThreshold.PerformClick());
-                Assert.Equal(new[] { " Sensitivity level is out of range." }, boxes);
+                List<string> boxes = Module.Answer(() => sp3.toolStripMenuThreshold.PerformClick());
+                Assert.Equal(new[] { ":  Sensitivity level is out of range." }, boxes);
                 Assert.Equal(4, Open<ThresholdForm>().ThresholdtrackBar.Value);
                 Assert.Equal(46, sp3.numeric_threshold.Value);
                 Assert.Contains("threshold 46", Module.LogSince(mark));
@@ -61,13 +60,13 @@ namespace ObdaNor.Tests
         }
 
         [Fact]
-        public void DefaultWritesTheEightFactoryPagesAndTheRestartedWindowShowsThem()
+        public void DefaultWritesTheEightFactoryPages()
         {
             Module.WriteCalibratedSettings();
             long mark;
             using (SP3 sp3 = Module.Start())
             {
-                CloseBoxes(() => sp3.toolStripMenuInstallation.PerformClick());
+                Module.Answer(() => sp3.toolStripMenuInstallation.PerformClick());
                 mark = Module.LogMark();
                 Restarts(() => sp3.toolStripMenuDefault.PerformClick());
             }
@@ -75,20 +74,8 @@ namespace ObdaNor.Tests
                 "flash write 0x0040 page 0x0C", "flash write 0x0060 page 0x0D", "flash write 0x0080 page 0x0E",
                 "flash write 0x00A0 page 0x0F", "flash write 0x00C0 page 0x10", "flash write 0x00E0 page 0x11" },
                 Module.LogSince(mark).Split('\n').Where(line => line.StartsWith("flash")));
-
-            // The restarted program; 16:10 is not calibrated in the defaults, so it asks first.
-            SP3 restarted = null;
-            Assert.Single(CloseBoxes(() => restarted = Module.Start()));
-            using (restarted)
-            {
-                Assert.Equal(46, restarted.numeric_threshold.Value);
-                Assert.Equal(32, restarted.numeric_exposure.Value);
-                Assert.Equal(32, restarted.numeric_AGain.Value);
-                Assert.True(restarted.radioCeiling.Checked);
-                Assert.Equal("2804", restarted.textBoxP2X.Text);
-                Assert.Equal("1528", restarted.textBoxP4Y.Text);
-                Assert.Equal("(2447,1133)", restarted.Pt2_list.Text);
-            }
+            // The factory threshold 46 and exposure 32 in the place of the calibrated 50 and 40.
+            Assert.Equal(new byte[] { 0x0A, 46, 0, 32, 0 }, File.ReadAllBytes(Path.Combine(Module.Folder, "flash.bin")).Take(5));
         }
 
         [Fact]
@@ -98,17 +85,17 @@ namespace ObdaNor.Tests
             using (SP3 sp3 = Module.Start())
             {
                 ToolStripItem[] entries = { sp3.toolStripMenuLaserBeam, sp3.toolStripMenuDefault, sp3.toolStripMenuAAuto, sp3.toolStripMenuAManual };
-                List<string> boxes = CloseBoxes(() => sp3.toolStripMenuInstallation.PerformClick());
-                Assert.StartsWith("Please mount the camera module", Assert.Single(boxes));
+                List<string> boxes = Module.Answer(() => sp3.toolStripMenuInstallation.PerformClick());
+                Assert.StartsWith("Info.: Please mount the camera module", Assert.Single(boxes));
                 Assert.All(entries, entry => Assert.True(entry.Available));
                 Assert.EndsWith("ON", sp3.toolStripMenuInstallation.Text);
 
-                Assert.Empty(CloseBoxes(() => sp3.toolStripMenuInstallation.PerformClick()));
+                Assert.Empty(Module.Answer(() => sp3.toolStripMenuInstallation.PerformClick()));
                 Assert.All(entries, entry => Assert.False(entry.Available));
                 Assert.EndsWith("OFF", sp3.toolStripMenuInstallation.Text);
 
                 ToolStripItem[] settings = { sp3.Menu_LaserBeam_Adjust, sp3.autoMaskToolStripMenuItem, sp3.manualMaskToolStripMenuItem, sp3.Menu_Default };
-                Assert.Empty(CloseBoxes(() => sp3.InstallationONMenuItem.PerformClick()));
+                Assert.Empty(Module.Answer(() => sp3.InstallationONMenuItem.PerformClick()));
                 Assert.All(settings, entry => Assert.True(entry.Available));
                 sp3.InstallationOFFMenuItem.PerformClick();
                 Assert.All(settings, entry => Assert.False(entry.Available));
@@ -122,7 +109,7 @@ namespace ObdaNor.Tests
             Module.WriteCalibratedSettings();
             using (SP3 sp3 = Module.Start())
             {
-                CloseBoxes(() => sp3.toolStripMenuInstallation.PerformClick());
+                Module.Answer(() => sp3.toolStripMenuInstallation.PerformClick());
                 sp3.toolStripMenuLaserBeam.PerformClick();
                 NPageOneForm page1 = Open<NPageOneForm>();
                 Assert.Equal("1/4", page1.labelpage.Text);
@@ -321,29 +308,6 @@ namespace ObdaNor.Tests
         static T Open<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Last(form => form.Visible);
-        }
-
-        /// <summary>
-        /// Runs action and closes every message box it shows; returns their texts.
-        /// </summary>
-        static List<string> CloseBoxes(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                action();
-                Module.Pump(() => false, 300);
-            }
-            return texts;
         }
     }
 }

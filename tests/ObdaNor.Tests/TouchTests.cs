@@ -115,13 +115,11 @@ namespace ObdaNor.Tests
             using (SP3 sp3 = Module.Start())
             {
                 long mark = Module.LogMark();
-                Module.Answer("Info.", DialogResult.Cancel);
-                sp3.Menu_TouchFunction.PerformClick();
+                Assert.StartsWith("Info.: ", Assert.Single(Module.Answer(() => sp3.Menu_TouchFunction.PerformClick(), null, DialogResult.Cancel)));
                 Assert.EndsWith("ON", sp3.Menu_TouchFunction.Text);
                 Assert.DoesNotContain("laser sync", Module.LogSince(mark));
 
-                Module.Answer("Info.", DialogResult.OK);
-                sp3.Menu_TouchFunction.PerformClick();
+                Assert.StartsWith("Info.: ", Assert.Single(Module.Answer(() => sp3.Menu_TouchFunction.PerformClick(), null, DialogResult.OK)));
                 Assert.EndsWith("OFF", sp3.Menu_TouchFunction.Text);
                 Assert.True(sp3.TouchFunctionOFFMenuItem.Checked);
                 Module.Touch("640 400");
