@@ -212,8 +212,8 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// Keeps srcX/srcY as the points of the screen's aspect ratio, the sets CheckScreenCaliFlag
-        /// reads, and sets that ratio's flag; "others" also keeps the screen size it was calibrated
+        /// Keeps srcX/srcY as the points of the screen's aspect ratio (the ratios CheckScreenCaliFlag
+        /// reads) and sets that ratio's flag; "others" also keeps the screen size it was calibrated
         /// on (flash page 11). Returns the ratio.
         /// </summary>
         private string StoreRatioPoints()

@@ -194,7 +194,6 @@ namespace ObdaNor
         {
             mask_timer.Stop();
             maskdelay_timer.Stop();
-
             Global.MaskP1 = PreMaskP1;
             Global.MaskP2 = PreMaskP2;
             Global.MaskP3 = PreMaskP3;
