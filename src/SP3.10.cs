@@ -386,11 +386,12 @@ namespace ObdaNor
 
 
                 // Blocks until a reply whose byte 1 is 0x04 (the production-mode report ID)
-                // arrives. Reads of any other report are discarded, and nothing limits how many
-                // times this loop runs.
+                // arrives. Reads of any other report are discarded; a failed read returns the
+                // empty string.
                 while (Read[1] != 0x04)
                 {
-                  Win32Api.ReadFile(OpenHIDHandle, Read, 65, out cbBytesRead, ref ovl);
+                  if (!Win32Api.ReadFile(OpenHIDHandle, Read, 65, out cbBytesRead, ref ovl))
+                      return Temp;
                 }
 
                 // Byte 11 of the reply selects the suffix: "V2" for 73, "V1" for 35, and empty for

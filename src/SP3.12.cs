@@ -119,6 +119,7 @@ namespace ObdaNor
                     // Centres target5 horizontally. With screenWidth 1920 and a width of 50: 1920
                     // - (960 + 25) = 935.
                     target5.Location = new Point((int)(screenWidth - ((screenWidth * .5) + (target5.Width / 2))), (int)(screenHeight - target5.Height));
+                    target6.Visible = false;
                 }
                 else
                 {
@@ -171,9 +172,9 @@ namespace ObdaNor
                 DisplayTextCF2.Font = ChangeFontSize(DisplayTextCF2.Font, DisplayTextCF2.Font.Size * 2f);
                 DisplayTextCF2.Text = "bar R3";
                 DisplayTextCF2.Width = DisplayTextCF2.Text.Length * DisplayTextCF2.Font.Height;
-                // R3 follows target6's X. When MaskCeiling is false, target6 is never moved, so
-                // this uses its default location.
-                DisplayTextCF2.Location = new Point(target6.Location.X, (int)screenHeight - DisplayTextCF2.Height * 2);
+                // R3 follows target6's X. When MaskCeiling is false, target6 is hidden and R3
+                // follows L3 beside the single bar.
+                DisplayTextCF2.Location = new Point(MaskCeiling ? target6.Location.X : DisplayTextCF.Right, (int)screenHeight - DisplayTextCF2.Height * 2);
                 NewPageNB1.Controls.Add(DisplayTextCF2);
 
 
@@ -359,6 +360,7 @@ namespace ObdaNor
                 if (MaskCeiling == false)
                 {
                     target5.Location = new Point((int)(screenWidth - ((screenWidth * .5) + (target5.Width / 2))), (int)(screenHeight - target5.Height));
+                    target6.Visible = false;
                 }
                 else
                 {
@@ -403,8 +405,9 @@ namespace ObdaNor
                 DisplayTextCF2.Font = ChangeFontSize(DisplayTextCF2.Font, DisplayTextCF2.Font.Size * 2f);
                 DisplayTextCF2.Text = "bar R3";
                 DisplayTextCF2.Width = DisplayTextCF2.Text.Length * DisplayTextCF2.Font.Height;
-                // R3 follows target6's X, which is only set when MaskCeiling is true.
-                DisplayTextCF2.Location = new Point(target6.Location.X, (int)screenHeight - DisplayTextCF2.Height * 2);
+                // R3 follows target6's X when MaskCeiling is true, and L3 beside the single bar
+                // otherwise.
+                DisplayTextCF2.Location = new Point(MaskCeiling ? target6.Location.X : DisplayTextCF.Right, (int)screenHeight - DisplayTextCF2.Height * 2);
                 NewPageNB1.Controls.Add(DisplayTextCF2);
 
 

@@ -392,13 +392,14 @@ namespace ObdaNor
                                 // this block, leaving its pixels unset in the bitmap.
                                 while (tmp < 69)
                                 {
-                                    // A failed read only raises the info box through Docheck; the
-                                    // loop still goes on to test whatever is left in getbyte.
+                                    // A failed read raises the info box through Docheck and ends
+                                    // this tick, so whatever is left in getbyte is not tested.
                                     Readfile = Win32Api.ReadFile(this.OpenHIDHandle, getbyte, OpenCapabilities.InputReportByteLength, out ret, ref ovl);
 
                                     if (Readfile == false)
                                     {
                                         Docheck();
+                                        return;
                                     }
 
                                     // Reports that do not carry 0x04 in byte 1 are not image data

@@ -839,7 +839,7 @@ namespace ObdaNor
                 textBoxP4Y.Text = MaskP4.Y.ToString();
 
                 // The four points shown come from the set matching CheckAspectRatio; any ratio not
-                // listed, including 5:4, uses the srcX_else and srcY_else set.
+                // listed uses the srcX_else and srcY_else set.
                 if (AspectRatio == "4:3")
                 {
                     srcX[0] = srcX_43[0];
@@ -872,6 +872,17 @@ namespace ObdaNor
                     srcY[2] = srcY_1610[2];
                     srcX[3] = srcX_1610[3];
                     srcY[3] = srcY_1610[3];
+                }
+                else if (AspectRatio == "5:4")
+                {
+                    srcX[0] = srcX_54[0];
+                    srcY[0] = srcY_54[0];
+                    srcX[1] = srcX_54[1];
+                    srcY[1] = srcY_54[1];
+                    srcX[2] = srcX_54[2];
+                    srcY[2] = srcY_54[2];
+                    srcX[3] = srcX_54[3];
+                    srcY[3] = srcY_54[3];
                 }
                 else
                 {

@@ -266,6 +266,7 @@ namespace ObdaNor
            {
                for (int i = 1; i <= result.Width; i = i + starNum)
                {
+                   cntWhiteValue = cntBalckValue = 0;
                    for (int y = j - 1; y <= j + starNum && y < result.Height; y++)
                    {
                        for (int x = i - 1; x < i + starNum && x < result.Width; x++)
@@ -284,8 +285,8 @@ namespace ObdaNor
                        }
                    }
                    // The ratio uses integer division, so 30 black to 2 white gives 15. A block
-                   // with no white pixels is never divided and is left as it is. The counters are
-                   // reset only inside this branch.
+                   // with no white pixels is never divided and is left as it is. The counters
+                   // start again at zero for every block.
                    if (cntWhiteValue != 0 && cntBalckValue / cntWhiteValue > starSize)
                    {
                        cntWhiteValue = cntBalckValue = 0;
@@ -854,10 +855,11 @@ namespace ObdaNor
                    outputCountY = 0;
                    WaitCount = 0;
                    // Only reports that start with 4 count toward the 80. The loop waits until that
-                   // many arrive, with no timeout.
+                   // many arrive, with no timeout; a failed read ends the load.
                    while (WaitCount < 80)
                    {
-                       Win32Api.ReadFile(OpenHIDHandle, inBuffer, 65, out BytesRead, ref read_overlapped);
+                       if (!Win32Api.ReadFile(OpenHIDHandle, inBuffer, 65, out BytesRead, ref read_overlapped))
+                           return;
                        if (inBuffer[0] == 4)
                        {
                            WaitCount++;
@@ -932,6 +934,10 @@ namespace ObdaNor
                        {
                            Thread.Sleep(0);
                            returnV = Win32Api.ReadFile(OpenHIDHandle, inBuffer, OpenCapabilities.InputReportByteLength, out BytesRead, ref read_overlapped);
+                           if (!returnV)
+                           {
+                               return;
+                           }
                            //read data command matched
                            if (inBuffer[1] == 0x04)
                            {

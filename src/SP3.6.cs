@@ -131,13 +131,14 @@ namespace ObdaNor
                             {
                                 // ====================== Receive Data Proccess =====================
                                 System.Threading.Thread.Sleep(0);
-                                // A failed read is not counted, and i does not advance. The loop
-                                // keeps reading until 69 in-sequence reports arrive or the
-                                // sequence breaks.
+                                // A failed read runs Docheck and ends the scan. The loop keeps
+                                // reading until 69 in-sequence reports arrive or the sequence
+                                // breaks.
                                 Result = Win32Api.ReadFile(OpenHIDHandle, InputReportBuffer, OpenCapabilities.InputReportByteLength, out BytesRead, ref HIDOverlapped);	//Get InputReport Buffer
                                 if (Result == false)
                                 {
                                     Docheck();
+                                    return;
                                 }
                                 if ((InputReportBuffer[1] == 0x04) && (Result))					//Check product report ID
                                 {
@@ -286,12 +287,13 @@ namespace ObdaNor
                             {
                                 // ====================== Receive Data Proccess =====================
                                 System.Threading.Thread.Sleep(0);
-                                // A failed read does not advance i, so the block waits for 69
-                                // in-order reports.
+                                // A failed read runs Docheck and ends the scan; otherwise the
+                                // block waits for 69 in-order reports.
                                 Result = Win32Api.ReadFile(OpenHIDHandle, InputReportBuffer, OpenCapabilities.InputReportByteLength, out BytesRead, ref HIDOverlapped);	//Get InputReport Buffer
                                 if (Result == false)
                                 {
                                     Docheck();
+                                    return;
                                 }
                                 if ((InputReportBuffer[1] == 0x04) && (Result))					//Check product report ID
                                 {

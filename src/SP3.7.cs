@@ -116,13 +116,13 @@ namespace ObdaNor
         /// <param name="cY"></param>
         private void drawCrossLine(double cX, double cY)
         {
-            // The bounds check tests only the centre, not x. A centre closer than line_Length to
-            // an edge makes SetPixel throw for pixels off the bitmap.
+            // Each pixel is tested against the bounds, so a centre closer than line_Length to an
+            // edge draws only the part of the cross that lies on the bitmap.
             for (int x = (int)cX - line_Length; x < cX + line_Length; x++)    //横線
             {
                 // Bounds come from _noPointSource while pixels are written to _PointSource, so
                 // both images must be the same size.
-                if (cX > 0 && cX < _noPointSource.Width)
+                if (x > 0 && x < _noPointSource.Width)
                 {
                     _PointSource.SetPixel(x, (int)cY, Color.FromArgb(255, 0, 0));
                 }
@@ -130,7 +130,7 @@ namespace ObdaNor
             }
             for (int y = (int)cY - line_Length; y < cY + line_Length; y++)
             {
-                if (cY > 0 && cY < _noPointSource.Height)
+                if (y > 0 && y < _noPointSource.Height)
                 {
                     _PointSource.SetPixel((int)cX, y, Color.FromArgb(255, 0, 0));
                 }
@@ -154,7 +154,7 @@ namespace ObdaNor
 
             for (int x = (int)cX - line_Length; x < cX + line_Length; x++)    //横線
             {
-                if (cX > 0 && cX < _noPointSource.Width)
+                if (x > 0 && x < _noPointSource.Width)
                 {
                     _PointSource.SetPixel(x, (int)cY, Color.FromArgb(0, 0, 255));
                 }
@@ -162,7 +162,7 @@ namespace ObdaNor
             }
             for (int y = (int)cY - line_Length; y < cY + line_Length; y++)
             {
-                if (cY > 0 && cY < _noPointSource.Height)
+                if (y > 0 && y < _noPointSource.Height)
                 {
                     _PointSource.SetPixel((int)cX, y, Color.FromArgb(0, 0, 255));
                 }

@@ -299,68 +299,69 @@ namespace ObdaNor
                 if (SPcount[j] > 1)
                 {
                     // Both arrays are sized to the number of pens that claimed point j. Exactly
-                    // that many cidN values equal j, so goStep ends at the array length.
+                    // that many pens have cidN equal to j and passed their old-speed check, so
+                    // goStep ends at the array length.
                     double[] sortSPspeed = new double[SPcount[j]];
                     double[] SPid = new double[SPcount[j]];
                     int goStep = 0;
 
-                    // Each pen whose nearest point is j adds its distance and its number to the
-                    // group. Pens are added in order from 1 to 10.
-                    if (cid1 == j)
+                    // Each pen whose counted claim is point j adds its distance and its number to
+                    // the group. Pens are added in order from 1 to 10.
+                    if (cid1 == j && SPspeed1 < oldspeed1)
                     {
                         sortSPspeed[goStep] = SPspeed1;
                         SPid[goStep] = 1;
                         goStep++;
                     }
-                    if (cid2 == j)
+                    if (cid2 == j && SPspeed2 < oldspeed2)
                     {
                         sortSPspeed[goStep] = SPspeed2;
                         SPid[goStep] = 2;
                         goStep++;
                     }
-                    if (cid3 == j)
+                    if (cid3 == j && SPspeed3 < oldspeed3)
                     {
                         sortSPspeed[goStep] = SPspeed3;
                         SPid[goStep] = 3;
                         goStep++;
                     }
-                    if (cid4 == j)
+                    if (cid4 == j && SPspeed4 < oldspeed4)
                     {
                         sortSPspeed[goStep] = SPspeed4;
                         SPid[goStep] = 4;
                         goStep++;
                     }
-                    if (cid5 == j)
+                    if (cid5 == j && SPspeed5 < oldspeed5)
                     {
                         sortSPspeed[goStep] = SPspeed5;
                         SPid[goStep] = 5;
                         goStep++;
                     }
-                    if (cid6 == j)
+                    if (cid6 == j && SPspeed6 < oldspeed6)
                     {
                         sortSPspeed[goStep] = SPspeed6;
                         SPid[goStep] = 6;
                         goStep++;
                     }
-                    if (cid7 == j)
+                    if (cid7 == j && SPspeed7 < oldspeed7)
                     {
                         sortSPspeed[goStep] = SPspeed7;
                         SPid[goStep] = 7;
                         goStep++;
                     }
-                    if (cid8 == j)
+                    if (cid8 == j && SPspeed8 < oldspeed8)
                     {
                         sortSPspeed[goStep] = SPspeed8;
                         SPid[goStep] = 8;
                         goStep++;
                     }
-                    if (cid9 == j)
+                    if (cid9 == j && SPspeed9 < oldspeed9)
                     {
                         sortSPspeed[goStep] = SPspeed9;
                         SPid[goStep] = 9;
                         goStep++;
                     }
-                    if (cid10 == j)
+                    if (cid10 == j && SPspeed10 < oldspeed10)
                     {
                         sortSPspeed[goStep] = SPspeed10;
                         SPid[goStep] = 10;
@@ -494,7 +495,7 @@ namespace ObdaNor
                 }
             }
 
-            if (oldPen3Use && checkDisPoints.Count > 0)
+            if (oldPen3Use && !pen3Use && checkDisPoints.Count > 0)
             {
                 int xyz = 0;
                 SPspeed3 = Math.Sqrt(Math.Pow((ePoint3[ePoint3.Count - 1].X - checkDisPoints[0].X), 2) + Math.Pow((ePoint3[ePoint3.Count - 1].Y - checkDisPoints[0].Y), 2));
@@ -515,7 +516,7 @@ namespace ObdaNor
                 }
             }
 
-            if (oldPen4Use && checkDisPoints.Count > 0)
+            if (oldPen4Use && !pen4Use && checkDisPoints.Count > 0)
             {
                 int xyz = 0;
                 SPspeed4 = Math.Sqrt(Math.Pow((ePoint4[ePoint4.Count - 1].X - checkDisPoints[0].X), 2) + Math.Pow((ePoint4[ePoint4.Count - 1].Y - checkDisPoints[0].Y), 2));
@@ -536,7 +537,7 @@ namespace ObdaNor
                 }
             }
 
-            if (oldPen5Use && checkDisPoints.Count > 0)
+            if (oldPen5Use && !pen5Use && checkDisPoints.Count > 0)
             {
                 int xyz = 0;
                 SPspeed5 = Math.Sqrt(Math.Pow((ePoint5[ePoint5.Count - 1].X - checkDisPoints[0].X), 2) + Math.Pow((ePoint5[ePoint5.Count - 1].Y - checkDisPoints[0].Y), 2));
@@ -557,7 +558,7 @@ namespace ObdaNor
                 }
             }
 
-            if (oldPen6Use && checkDisPoints.Count > 0)
+            if (oldPen6Use && !pen6Use && checkDisPoints.Count > 0)
             {
                 int xyz = 0;
                 SPspeed6 = Math.Sqrt(Math.Pow((ePoint6[ePoint6.Count - 1].X - checkDisPoints[0].X), 2) + Math.Pow((ePoint6[ePoint6.Count - 1].Y - checkDisPoints[0].Y), 2));
@@ -578,7 +579,7 @@ namespace ObdaNor
                 }
             }
 
-            if (oldPen7Use && checkDisPoints.Count > 0)
+            if (oldPen7Use && !pen7Use && checkDisPoints.Count > 0)
             {
                 int xyz = 0;
                 SPspeed7 = Math.Sqrt(Math.Pow((ePoint7[ePoint7.Count - 1].X - checkDisPoints[0].X), 2) + Math.Pow((ePoint7[ePoint7.Count - 1].Y - checkDisPoints[0].Y), 2));
@@ -599,7 +600,7 @@ namespace ObdaNor
                 }
             }
 
-            if (oldPen8Use && checkDisPoints.Count > 0)
+            if (oldPen8Use && !pen8Use && checkDisPoints.Count > 0)
             {
                 int xyz = 0;
                 SPspeed8 = Math.Sqrt(Math.Pow((ePoint8[ePoint8.Count - 1].X - checkDisPoints[0].X), 2) + Math.Pow((ePoint8[ePoint8.Count - 1].Y - checkDisPoints[0].Y), 2));
@@ -620,7 +621,7 @@ namespace ObdaNor
                 }
             }
 
-            if (oldPen9Use && checkDisPoints.Count > 0)
+            if (oldPen9Use && !pen9Use && checkDisPoints.Count > 0)
             {
                 int xyz = 0;
                 SPspeed9 = Math.Sqrt(Math.Pow((ePoint9[ePoint9.Count - 1].X - checkDisPoints[0].X), 2) + Math.Pow((ePoint9[ePoint9.Count - 1].Y - checkDisPoints[0].Y), 2));
@@ -641,7 +642,7 @@ namespace ObdaNor
                 }
             }
 
-            if (oldPen10Use && checkDisPoints.Count > 0)
+            if (oldPen10Use && !pen10Use && checkDisPoints.Count > 0)
             {
                 int xyz = 0;
                 SPspeed10 = Math.Sqrt(Math.Pow((ePoint10[ePoint10.Count - 1].X - checkDisPoints[0].X), 2) + Math.Pow((ePoint10[ePoint10.Count - 1].Y - checkDisPoints[0].Y), 2));
@@ -668,99 +669,98 @@ namespace ObdaNor
                 for (int i = 0; i < checkDisPoints.Count; i++)
                 {
                     // The else-if chain hands the current point to the lowest-numbered pen that is
-                    // not yet in use.
-                    if (!pen1Use)
+                    // not yet in use and was not down last frame.
+                    if (!pen1Use && !oldPen1Use)
                     {
                         // A pen that was down last frame but found no point in this frame is not
-                        // reused. When that happens, this branch ends the iteration without
-                        // placing the point.
+                        // reused: the chain passes it by and the point goes to the next free pen.
                         if (!oldPen1Use)
                         {
                             ePoint1.Add(checkDisPoints[i]);
-                            // After RemoveAt, the next point moves into slot i, and the loop index
-                            // then moves past it.
-                            checkDisPoints.RemoveAt(i);
+                            // After RemoveAt, the next point moves into slot i, so the loop index
+                            // steps back to take it next.
+                            checkDisPoints.RemoveAt(i--);
                             pen1Use = true;
                         }
                     }
-                    else if (!pen2Use)
+                    else if (!pen2Use && !oldPen2Use)
                     {
                         if (!oldPen2Use)
                         {
                             ePoint2.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen2Use = true;
                         }
                     }
-                    else if (!pen3Use)
+                    else if (!pen3Use && !oldPen3Use)
                     {
                         if (!oldPen3Use)
                         {
                             ePoint3.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen3Use = true;
                         }
                     }
-                    else if (!pen4Use)
+                    else if (!pen4Use && !oldPen4Use)
                     {
                         if (!oldPen4Use)
                         {
                             ePoint4.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen4Use = true;
                         }
                     }
-                    else if (!pen5Use)
+                    else if (!pen5Use && !oldPen5Use)
                     {
                         if (!oldPen5Use)
                         {
                             ePoint5.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen5Use = true;
                         }
                     }
-                    else if (!pen6Use)
+                    else if (!pen6Use && !oldPen6Use)
                     {
                         if (!oldPen6Use)
                         {
                             ePoint6.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen6Use = true;
                         }
                     }
-                    else if (!pen7Use)
+                    else if (!pen7Use && !oldPen7Use)
                     {
                         if (!oldPen7Use)
                         {
                             ePoint7.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen7Use = true;
                         }
                     }
-                    else if (!pen8Use)
+                    else if (!pen8Use && !oldPen8Use)
                     {
                         if (!oldPen8Use)
                         {
                             ePoint8.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen8Use = true;
                         }
                     }
-                    else if (!pen9Use)
+                    else if (!pen9Use && !oldPen9Use)
                     {
                         if (!oldPen9Use)
                         {
                             ePoint9.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen9Use = true;
                         }
                     }
-                    else if (!pen10Use)
+                    else if (!pen10Use && !oldPen10Use)
                     {
                         if (!oldPen10Use)
                         {
                             ePoint10.Add(checkDisPoints[i]);
-                            checkDisPoints.RemoveAt(i);
+                            checkDisPoints.RemoveAt(i--);
                             pen10Use = true;
                         }
                     }

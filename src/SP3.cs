@@ -694,10 +694,11 @@ namespace ObdaNor
                     int times = 0;
                     // A tile is 80 x 60 = 4800 pixels, and each report with leading byte 4 carries
                     // 60 of them, so 80 such reports complete one tile. Reports with any other
-                    // leading byte are not counted.
+                    // leading byte are not counted, and a failed read ends the load.
                     while (times < 80)
                     {
-                        Win32Api.ReadFile(OpenHIDHandle, ReceiveData, SWP_SHOWWINDOW, out DataLen, ref m_Over);
+                        if (!Win32Api.ReadFile(OpenHIDHandle, ReceiveData, SWP_SHOWWINDOW, out DataLen, ref m_Over))
+                            return;
                         if (ReceiveData[0] == 4)
                         {
                             times++;
@@ -806,8 +807,7 @@ namespace ObdaNor
                                 Read_Write_Thread.Abort();
                             }
                             // The "USB Info." caption check lets only one error prompt exist at a
-                            // time, even though the loop keeps retrying while times stays below
-                            // 80.
+                            // time; without a prompt to confirm, the load ends here.
                             IntPtr UsbWindow = FindWindow(null, "USB Info.");
                             if (UsbWindow == IntPtr.Zero && b_IsDeviceOn == true)
                             {
@@ -829,6 +829,7 @@ namespace ObdaNor
                                     proc.Kill();
                                 }
                             }
+                            return;
                         }
                     }
                 }
@@ -910,7 +911,7 @@ namespace ObdaNor
                         {
                             // On a read failure the thread is stopped and one "USB Info." prompt
                             // is offered. Confirming it restarts the application and kills the
-                            // current process.
+                            // current process; otherwise the load ends here.
                             if (Read_Write_Thread.IsAlive)
                             {
                                 Read_Write_Thread.Abort();
@@ -929,6 +930,7 @@ namespace ObdaNor
                                     proc.Kill();
                                 }
                             }
+                            return;
                         }
                     }
                 }

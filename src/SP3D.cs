@@ -53,14 +53,14 @@ namespace ObdaNor
 						while (packet < 69)
 						{
 							readOk = Win32Api.ReadFile(OpenHIDHandle, report, OpenCapabilities.InputReportByteLength, out length, ref overlapped);
-							// A failed read stops the image timer and runs Docheck, but the loop
-							// keeps reading. The report buffer then still holds the previous
-							// contents, so only the readOk test below keeps stale data off the
-							// canvas.
+							// A failed read stops the image timer, runs Docheck and ends the
+							// load, so the previous contents of the report buffer never reach
+							// the canvas.
 							if (!readOk)
 							{
 								this.imagetimer.Stop();
 								this.Docheck();
+								return;
 							}
 							if (report[1] == 4)
 							{
@@ -129,7 +129,7 @@ namespace ObdaNor
 			}
 		}
 		/// <summary>
-		/// Reads the same tiled image as LoadShrunkImage2. A failed read here is only skipped: the
+		/// Reads the same tiled image as LoadShrunkImage2. A failed read here ends the load: the
 		/// timer is not stopped and Docheck is not called.
 		/// </summary>
 		private void LoadShrunkImage()
@@ -168,6 +168,10 @@ namespace ObdaNor
 						while (packet < 69)
 						{
 							readOk = Win32Api.ReadFile(OpenHIDHandle, report, OpenCapabilities.InputReportByteLength, out length, ref overlapped);
+							if (!readOk)
+							{
+								return;
+							}
 							if (report[1] == 4)
 							{
 								if (readOk)

@@ -229,6 +229,35 @@ namespace ObdaNor.Tests
             }
         }
 
+        [Fact]
+        public void TargetImageStepsJudgeEachBlockAloneAndDrawCrossesNearTheEdge()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                // A speck clearer's block with 6 white of 20 is kept, whatever the black blocks
+                // before it held.
+                Bitmap image = new Bitmap(8, 5);
+                using (Graphics g = Graphics.FromImage(image))
+                {
+                    g.Clear(Color.Black);
+                    g.FillRectangle(Brushes.White, 5, 0, 2, 3);
+                }
+                Module.Set(sp3, "result", image);
+                Module.Call(sp3, "eatSuperStar");
+                Assert.Equal(255, ((Bitmap)Module.Get(sp3, "result")).GetPixel(5, 1).R);
+
+                // A cross 3 pixels from the corner draws the part that lies on the image.
+                Module.Set(sp3, "_PointSource", new Bitmap(100, 80));
+                Module.Set(sp3, "_noPointSource", new Bitmap(100, 80));
+                Module.Call(sp3, "drawCrossLine", 3.0, 3.0);
+                Module.Call(sp3, "drawCrossLine_2", 96.0, 76.0);
+                Bitmap crosses = (Bitmap)Module.Get(sp3, "_PointSource");
+                Assert.Equal(Color.FromArgb(255, 0, 0), crosses.GetPixel(12, 3));
+                Assert.Equal(Color.FromArgb(0, 0, 255), crosses.GetPixel(96, 70));
+            }
+        }
+
         static void Escape(SP3 sp3)
         {
             Module.Call(sp3, "CalibrationForm_KeyDown", Module.Get(sp3, "CalibrationForm"), new KeyEventArgs(Keys.Escape));

@@ -243,6 +243,17 @@ namespace ObdaNor.Tests
                 Assert.EndsWith("A :1.0.5_V2     B :1.3_V2", shown);
                 Assert.True(menuOff);
                 Assert.True(sp3.contextMenuStrip1.Enabled);
+
+                // An unplugged module gives no version, and asking for it comes back.
+                string unplugged = Path.Combine(Module.Folder, "unplugged");
+                File.WriteAllText(unplugged, "");
+                string version = null;
+                System.Threading.Thread ask = new System.Threading.Thread(() => version = sp3.GetFWVersion()) { IsBackground = true };
+                ask.Start();
+                bool answered = ask.Join(5000);
+                File.Delete(unplugged);
+                Assert.True(answered);
+                Assert.Equal("", version);
             }
         }
 

@@ -173,6 +173,46 @@ namespace ObdaNor.Tests
         }
 
         [Fact]
+        public void EachFingerKeepsOnePenAndNewFingersTakeTheFreePens()
+        {
+            Module.WriteCalibratedSettings();
+            using (SP3 sp3 = Module.Start())
+            {
+                // Three new fingers beside a held one: each gets a contact of its own.
+                long mark = Module.LogMark();
+                sp3.ShowHIDData(Frame(794, 717));
+                sp3.ShowHIDData(Frame(794, 717, 1420, 717, 2047, 717, 1417, 1324));
+                sp3.ShowHIDData(Frame());
+                string frame = TouchLines(Module.LogSince(mark))[1];
+                Assert.True(Near(frame, 1, "down", 600, 300) && Near(frame, 2, "down", 900, 300) && Near(frame, 3, "down", 600, 600));
+
+                // A finger that jumps farther than its pen may move starts a new contact at once.
+                mark = Module.LogMark();
+                sp3.ShowHIDData(Frame(794, 717));
+                sp3.ShowHIDData(Frame(2071, 1324));
+                sp3.ShowHIDData(Frame());
+                Assert.Contains(TouchLines(Module.LogSince(mark)), l => Near(l, 1, "down", 900, 600));
+
+                // Two pens share the nearest point, and a third, farther than it may move, has it
+                // nearest too: the nearer of the two keeps it.
+                mark = Module.LogMark();
+                sp3.ShowHIDData(Frame(1419, 913, 1504, 913, 2267, 913));
+                sp3.ShowHIDData(Frame(1462, 913));
+                sp3.ShowHIDData(Frame());
+                Assert.Contains(TouchLines(Module.LogSince(mark)), l => Near(l, 0, "down", 620, 400));
+
+                // A pen that won a shared point takes no second one: the point beside it is a new
+                // contact.
+                mark = Module.LogMark();
+                sp3.ShowHIDData(Frame(784, 913, 1419, 913, 1483, 913));
+                sp3.ShowHIDData(Frame(784, 913, 1419, 913, 1483, 913));
+                sp3.ShowHIDData(Frame(784, 913, 1466, 913, 1525, 913));
+                sp3.ShowHIDData(Frame());
+                Assert.Contains(TouchLines(Module.LogSince(mark)), l => Near(l, 3, "down", 650, 400));
+            }
+        }
+
+        [Fact]
         public void AFirstContactPastTheScreenEdgeSendsNothing()
         {
             Module.WriteCalibratedSettings();
