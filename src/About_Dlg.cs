@@ -262,6 +262,7 @@ namespace ObdaNor
 				Label_Date.Text = "Build Date: ";
 				Label_Company.Text = "WelleRio Copyright (C) 2012";
 				btn_OK.Text = LML.GetString("btnOK").ToString();
+                linkLabel1.Links.Add(0, linkLabel1.Text.Length, "http://www.support-site.example/support");
 			}
 		
 		}

@@ -169,6 +169,8 @@ namespace ObdaNor
                 e.Graphics.DrawLine(p2, Global.ReferencePoint2, Global.ReferencePoint3);
                 e.Graphics.DrawLine(p2, Global.ReferencePoint3, Global.ReferencePoint0);
             }
+            p.Dispose();
+            p2.Dispose();
 
         }
 

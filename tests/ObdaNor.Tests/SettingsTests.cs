@@ -247,6 +247,30 @@ namespace ObdaNor.Tests
         }
 
         /// <summary>
+        /// French has no table here, so the About box takes its English fallback; its link still
+        /// leads to the support page.
+        /// </summary>
+        [Fact]
+        public void AboutWithoutItsLanguageTableStillLinksTheSupportPage()
+        {
+            string language = SP3.AllLanguageSetting;
+            SP3.AllLanguageSetting = "ObdaNor.Res.LangStr.fr";
+            try
+            {
+                using (About_Dlg about = new About_Dlg())
+                {
+                    Assert.Equal("WelleRio Copyright (C) 2012", about.Controls.Find("Label_Company", true)[0].Text);
+                    LinkLabel link = (LinkLabel)about.Controls.Find("linkLabel1", true)[0];
+                    Assert.Equal("http://www.support-site.example/support", link.Links[0].LinkData);
+                }
+            }
+            finally
+            {
+                SP3.AllLanguageSetting = language;
+            }
+        }
+
+        /// <summary>
         /// Exit ends the process (Environment.Exit), so this test runs itself again in a copy of
         /// the test runner, where SP3_EXIT makes it click Exit.
         /// </summary>
