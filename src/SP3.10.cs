@@ -199,7 +199,7 @@ namespace ObdaNor
             {
                 if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    this.pictureBox1.Image.Save(this.saveFileDialog1.FileName);
+                    this.pictureBox1.Image.Save(this.saveFileDialog1.FileName, new[] { System.Drawing.Imaging.ImageFormat.Png, System.Drawing.Imaging.ImageFormat.Bmp, System.Drawing.Imaging.ImageFormat.Gif, System.Drawing.Imaging.ImageFormat.Jpeg }[this.saveFileDialog1.FilterIndex - 1]);
                 }
             }
         }
@@ -299,8 +299,11 @@ namespace ObdaNor
             System.Drawing.Rectangle rect = Screen.PrimaryScreen.Bounds;
             X = rect.Width;
             Y = Screen.PrimaryScreen.Bounds.Height;
-            myGraphics.DrawLine(new Pen(Color.Black, 1F), new Point(0, 0), new Point(X, Y));
-            myGraphics.DrawLine(new Pen(Color.Black, 1F), new Point(X, 0), new Point(0, Y));
+            Pen myPen = new Pen(Color.Black, 1F);
+            myGraphics.DrawLine(myPen, new Point(0, 0), new Point(X, Y));
+            myGraphics.DrawLine(myPen, new Point(X, 0), new Point(0, Y));
+            myPen.Dispose();
+            myGraphics.Dispose();
         }
 
         private void MaskCalibrationForm_KeyDown(object sender, KeyEventArgs e)

@@ -383,6 +383,8 @@ namespace ObdaNor
             System.Reflection.Assembly assem = System.Reflection.Assembly.GetExecutingAssembly();
             Stream cursorStream = assem.GetManifestResourceStream("ObdaNor.Res.Ntargrt10x50.png");
             Bitmap laserd12 = new Bitmap(cursorStream);
+            laserd12.Dispose();
+            cursorStream.Dispose();
 
             Stream cursorStream2 = assem.GetManifestResourceStream("ObdaNor.Res.Ntargrt10x50.png");
             Bitmap laserd22 = new Bitmap(cursorStream2);

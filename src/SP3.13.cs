@@ -453,8 +453,12 @@ namespace ObdaNor
                         }
                     // Only the left 188 by 120 area of the 200 by 150 buffer is kept before
                     // scaling by picSizeChanged.
+                    cloneBitmap.Dispose();
                     cloneBitmap = bmp.Clone(cloneRect2, System.Drawing.Imaging.PixelFormat.Undefined);
                     FinalSource = picSizeChanged(cloneBitmap, 4);
+                    cloneBitmap.Dispose();
+                    bmp.Dispose();
+                    remasteredImage.Dispose();
 
 
                     Graphics g;
@@ -488,11 +492,16 @@ namespace ObdaNor
                         g.DrawString("bar R2", font, redBrush, new Point(MaskP3.X / 4 + 15, MaskP3.Y / 4 - 10));
                         g.DrawString("bar R3", font, redBrush, new Point((MaskP3.X + MaskP4.X) / 8 + 70, (MaskP4.Y + MaskP3.Y) / 8 + 20));
                     }
+                    g.Dispose();
+                    pen.Dispose();
+                    font.Dispose();
+                    redBrush.Dispose();
                     DoTorritixCapture();
                 }
             }
             catch (Exception er)
             {
+                MessageBox.Show(er.ToString());
             }
         }
         #endregion

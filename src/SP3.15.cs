@@ -11,6 +11,12 @@ public partial class SP3 : Form
 { 
 	private void RMHotKeySettingToolStripMenuItem_Click(object sender, EventArgs e)
 	{
+		// A hotkey window that is still open is brought to the front, not replaced.
+		if (HotkeyForm != null && !HotkeyForm.IsDisposed)
+		{
+			HotkeyForm.Activate();
+			return;
+		}
 		HotkeyForm = new Form();
 		targetred = new PictureBox();
 		targetarrow = new PictureBox();
@@ -64,6 +70,8 @@ public partial class SP3 : Form
 		Assembly myassembly3 = Assembly.GetExecutingAssembly();
         Stream mystream3 = myassembly3.GetManifestResourceStream("ObdaNor.Res.Arrow.png");
         Bitmap bmp3 = new Bitmap(mystream3);
+		// The images and their streams are kept as long as the form shows them.
+		HotkeyForm.Disposed += delegate { bitmap.Dispose(); bmp.Dispose(); bmp3.Dispose(); mystream2.Dispose(); mystream.Dispose(); mystream3.Dispose(); };
 		
 		targetred.Height = bmp.Size.Height;
 		targetred.Width = bmp.Size.Width;
@@ -184,64 +192,64 @@ public partial class SP3 : Form
 			Win32Api.keybd_event(68,69,3,0);
 			Win32Api.keybd_event(91,69,3,0);
 			
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 1;
 		}else if (hotkeypath2.IsVisible(p))
 		{
 			RMfunctionCommand("application new");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 2;
 		}else if (hotkeypath3.IsVisible(p))
 		{
 			RMfunctionCommand("application saveas");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 3;
 		}
 		else if (hotkeypath4.IsVisible(p))
 		{
 			RMfunctionCommand("document undo");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 4;
 		}
 		else if (hotkeypath5.IsVisible(p))
 		{
 			RMfunctionCommand("document redo");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 5;
 		}else if (hotkeypath6.IsVisible(p))
 		{
 			RMfunctionCommand("drawing tool select");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 6;
 		}else if (hotkeypath7.IsVisible(p))
 		{
 			RMfunctionCommand("drawing pen black");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 7;
 		}else if (hotkeypath8.IsVisible(p))
 		{
 			RMfunctionCommand("drawing pen red");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 8;
 		}else if (hotkeypath9.IsVisible(p))
 		{
 			RMfunctionCommand("drawing pen blue");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 9;
 		}else if (hotkeypath10.IsVisible(p))
 		{
 			RMfunctionCommand("drawing eraser");
-			System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav");
-			sound.Play();
+			using (System.Media.SoundPlayer sound = new System.Media.SoundPlayer(@"c:\Windows\Media\chimes.wav"))
+				sound.Play();
 			return 10;
 		}
 		return 255;

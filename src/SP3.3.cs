@@ -56,7 +56,9 @@ namespace ObdaNor
 			{
 				// A fresh icon is built from the embedded resource on every report, so the tray
 				// shows "connected" as long as reports keep coming.
+				Icon shownIcon = notifyIcon1.Icon;
 				notifyIcon1.Icon = new Icon(GetType(), "Connect.ico");
+				shownIcon.Dispose();
 				if (buffer[4] > 0)
 				{
 					// Each finger takes a 6-byte record starting at offset 7, with X then Y as
@@ -275,6 +277,10 @@ namespace ObdaNor
 						py3 = (float)y3;
 						px4 = (float)x4;
 						py4 = (float)y4;
+						warper.warp((float)x, (float)y, ref px1, ref py1);
+						warper.warp((float)x2, (float)y2, ref px2, ref py2);
+						warper.warp((float)x3, (float)y3, ref px3, ref py3);
+						warper.warp((float)x4, (float)y4, ref px4, ref py4);
 						if (px1 <= 0f)
 						{
 							px1 = 1f;
@@ -307,10 +313,6 @@ namespace ObdaNor
 						{
 							py4 = 1f;
 						}
-						warper.warp((float)x, (float)y, ref px1, ref py1);
-						warper.warp((float)x2, (float)y2, ref px2, ref py2);
-						warper.warp((float)x3, (float)y3, ref px3, ref py3);
-						warper.warp((float)x4, (float)y4, ref px4, ref py4);
 						newPenCount = Convert.ToInt32(buffer[4]);
 						break;
 					}
@@ -1850,7 +1852,9 @@ namespace ObdaNor
 				{
 					return;
 				}
+				Icon shownIcon = notifyIcon1.Icon;
 				notifyIcon1.Icon = new Icon(GetType(), "Connect.ico");
+				shownIcon.Dispose();
 				if (buffer[4] > 0)
 				{
 					rawPoints[0].X = buffer[7] + buffer[8] * 256;

@@ -176,7 +176,8 @@ namespace ObdaNor
             noInterfereF.Width = 200;
             noInterfereF.Label_Warning.Text = Msg_CalibrationFinish;
             noInterfereF.Label_Warning.Location = new Point((noInterfereF.Width - noInterfereF.Label_Warning.Width) / 2, noInterfereF.Height / 3);
-            noInterfereF.ShowDialog(); ;
+            noInterfereF.ShowDialog();
+            noInterfereF.Dispose();
         }
 
         /// <summary>

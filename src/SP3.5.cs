@@ -757,9 +757,9 @@ namespace ObdaNor
                    AutoCalibrationTimer.Start();
                }
            }
-           // This runs on both OK and Cancel, so the tray menu is enabled again while the
-           // calibration form is still open.
-           notifyIcon1.ContextMenuStrip.Enabled = true;
+           // On Cancel the tray menu is enabled again; on OK the calibration form's end does so.
+           else
+               notifyIcon1.ContextMenuStrip.Enabled = true;
        }
        #endregion
 

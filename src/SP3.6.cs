@@ -59,6 +59,7 @@ namespace ObdaNor
             HIDOverlapped.OffsetHigh = 0;
             Graphics g = Graphics.FromImage(image);
             g.Clear(Color.Black);
+            g.Dispose();
 
             try
             {   //引進新的123456掃描方式
@@ -201,6 +202,9 @@ namespace ObdaNor
                 // this message.
                 System.Windows.Forms.MessageBox.Show("Auto Calibration Error");
             }
+            image.Dispose();
+            croppedimage.Dispose();
+            CroppedImage_bmp.Dispose();
         }
 
         private void LoadFullShrunkImageON()
@@ -222,6 +226,7 @@ namespace ObdaNor
             HIDOverlapped.OffsetHigh = 0;
             Graphics g = Graphics.FromImage(image);
             g.Clear(Color.Black);
+            g.Dispose();
 
             try
             {   //引進新的123456掃描方式
@@ -345,6 +350,9 @@ namespace ObdaNor
             {
                 System.Windows.Forms.MessageBox.Show("Auto Calibration Error");
             }
+            image.Dispose();
+            croppedimage.Dispose();
+            CroppedImage_bmp.Dispose();
         }
 
         /// <summary>
@@ -842,19 +850,23 @@ namespace ObdaNor
 
 
                         // A new clone is made after every block so the picture box always shows a
-                        // snapshot, not the bitmap still being written. Earlier clones are not
-                        // disposed here.
+                        // snapshot, not the bitmap still being written. The clone it replaces is
+                        // disposed.
+                        Bitmap shownBmp = CroppedImage_bmp;
                         CroppedImage_bmp = image.Clone(cropArea, System.Drawing.Imaging.PixelFormat.Undefined);
                         fullpreviewDialog.pictureBox1.Image = CroppedImage_bmp;
                         fullpreviewDialog.pictureBox1.Refresh();
+                        shownBmp.Dispose();
                         x = x + (SWP_SHOWWINDOW - 1);
                     }
                     y = y + (SWP_SHOWWINDOW - 1);
                 }
 
+                Bitmap lastBmp = CroppedImage_bmp;
                 CroppedImage_bmp = image.Clone(cropArea, System.Drawing.Imaging.PixelFormat.Undefined);
                 fullpreviewDialog.pictureBox1.Image = CroppedImage_bmp;
                 fullpreviewDialog.pictureBox1.Refresh();
+                lastBmp.Dispose();
                 #endregion 123456掃描方式
 
             }
@@ -1121,11 +1133,11 @@ namespace ObdaNor
                 {
                     if (fullpreviewDialog.AreacheckBox.Checked)
                     {
-                        fullpreviewDialog.pictureBox1.Image.Save(saveFileDialog1.FileName);
+                        fullpreviewDialog.pictureBox1.Image.Save(saveFileDialog1.FileName, new[] { System.Drawing.Imaging.ImageFormat.Png, System.Drawing.Imaging.ImageFormat.Bmp, System.Drawing.Imaging.ImageFormat.Gif, System.Drawing.Imaging.ImageFormat.Jpeg }[saveFileDialog1.FilterIndex - 1]);
                     }
                     else
                     {
-                        fullpreviewDialog.pictureBox1.Image.Save(saveFileDialog1.FileName);
+                        fullpreviewDialog.pictureBox1.Image.Save(saveFileDialog1.FileName, new[] { System.Drawing.Imaging.ImageFormat.Png, System.Drawing.Imaging.ImageFormat.Bmp, System.Drawing.Imaging.ImageFormat.Gif, System.Drawing.Imaging.ImageFormat.Jpeg }[saveFileDialog1.FilterIndex - 1]);
                     }
                 }
             }

@@ -97,14 +97,14 @@ namespace ObdaNor
         /// <param name="rcPoint"></param>
         private void drawRectLine(Point[] rcPoint)
         {
-            // The pen and the Graphics are never disposed, so each call leaves them to the
-            // finalizer.
             Pen mypen = new Pen(Brushes.Red, 1);
             Graphics mydrawpoint = Graphics.FromImage(_PointSource);
             mydrawpoint.DrawLine(mypen, rcPoint[0], rcPoint[1]);
             mydrawpoint.DrawLine(mypen, rcPoint[1], rcPoint[2]);
             mydrawpoint.DrawLine(mypen, rcPoint[2], rcPoint[3]);
             mydrawpoint.DrawLine(mypen, rcPoint[3], rcPoint[0]);
+            mypen.Dispose();
+            mydrawpoint.Dispose();
         }
 
 
@@ -170,6 +170,9 @@ namespace ObdaNor
             }
 
             draw.DrawString("(" + (cX).ToString() + "," + (cY).ToString() + ")", stringFont, blueBrush, new PointF((float)cX + 20, (float)cY));
+            draw.Dispose();
+            stringFont.Dispose();
+            blueBrush.Dispose();
         }
 		
         private void pictureBox1_Paint(object sender, PaintEventArgs e)
@@ -182,6 +185,7 @@ namespace ObdaNor
             e.Graphics.DrawLine(pen2, new Point(SP3.MaskP2.X / 4, SP3.MaskP2.Y / 4), new Point(SP3.MaskP3.X / 4, SP3.MaskP3.Y / 4));
             e.Graphics.DrawLine(pen2, new Point(SP3.MaskP3.X / 4, SP3.MaskP3.Y / 4), new Point(SP3.MaskP4.X / 4, SP3.MaskP4.Y / 4));
             e.Graphics.DrawLine(pen2, new Point(SP3.MaskP4.X / 4, SP3.MaskP4.Y / 4), new Point(SP3.MaskP1.X / 4, SP3.MaskP1.Y / 4));
+            pen2.Dispose();
 
         
         }

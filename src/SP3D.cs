@@ -116,12 +116,18 @@ namespace ObdaNor
 				}
 				// Only the top-left 188×120 of the canvas is kept. That area is filled with data;
 				// the rest of the canvas stays blank.
+				cropped.Dispose();
 				cropped = canvas.Clone(cropArea, System.Drawing.Imaging.PixelFormat.Undefined);
 				// This copy scales the preview by 4 and never rotates it. LoadShrunkImage below
 				// scales by 2 and turns the image for ceiling mounting.
 				Bitmap image = this.picSizeChanged(cropped, 4.0);
+				cropped.Dispose();
+				canvas.Dispose();
+				Image shown = this.previewDialog.pictureBox1.Image;
 				this.previewDialog.pictureBox1.Image = image;
 				this.previewDialog.pictureBox1.Refresh();
+				if (shown != null)
+					shown.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -210,8 +216,12 @@ namespace ObdaNor
 						}
 					}
 				}
+				cropped.Dispose();
 				cropped = canvas.Clone(cropArea, System.Drawing.Imaging.PixelFormat.Undefined);
 				Bitmap preview = this.picSizeChanged(cropped, 2.0);
+				cropped.Dispose();
+				canvas.Dispose();
+				Image shown = this.previewDialog.pictureBox1.Image;
 				// With a ceiling mount the camera image is upside down, so the preview is turned
 				// 180° to match the screen.
 				if (!this.MaskCeiling)
@@ -224,6 +234,8 @@ namespace ObdaNor
 					this.previewDialog.pictureBox1.Image = preview;
 				}
 				this.previewDialog.pictureBox1.Refresh();
+				if (shown != null)
+					shown.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -257,6 +269,7 @@ namespace ObdaNor
 			aboutDialog.btn_OK.Click += new EventHandler(this.btn_OK_Click);
 			aboutDialog.FormClosed += new FormClosedEventHandler(this.aboutDlg_FormClosed);
 			aboutDialog.ShowDialog(this);
+			aboutDialog.Dispose();
 		}
 		private void aboutDlg_FormClosed(object sender, FormClosedEventArgs e)
 		{
@@ -374,6 +387,9 @@ namespace ObdaNor
 			// middle of the screen.
 			graphics.DrawLine(top, new System.Drawing.Point(0, 0), new System.Drawing.Point(width, height));
 			graphics.DrawLine(top, new System.Drawing.Point(width, 0), new System.Drawing.Point(0, height));
+			left.Dispose();
+			top.Dispose();
+			bottom.Dispose();
 		}
 		private void ChangeCorrectionK(int XPosition)
 		{
