@@ -130,6 +130,9 @@ namespace ObdaNor.Tests
 
                 long mark = Module.LogMark();
                 Restarts(() => page4.buttonDone.PerformClick());
+                // The restart would have ended the process and with it the page's capture timer,
+                // whose tiles would hold the module's touches back in the tests after this one.
+                ((Timer)Module.Get(sp3, "laserbeamimagetimer")).Stop();
                 Assert.True(page1.IsDisposed && page2.IsDisposed && page3.IsDisposed && page4.IsDisposed);
                 string log = Module.LogSince(mark);
                 Assert.Contains("laser sync on", log);
