@@ -119,6 +119,9 @@ namespace ObdaNor.Tests
                 page2.buttonNext.PerformClick();
                 NPageNew1Form page3 = Open<NPageNew1Form>();
                 Assert.True(Module.Pump(() => page3.pictureBoxLaser.Image != null, 10000));
+                // Front mount: one bottom bar, so no second bar in the corner, and R3 beside it.
+                Assert.False(((PictureBox)Module.Get(sp3, "target6")).Visible);
+                Assert.True(((Label)Module.Get(sp3, "DisplayTextCF2")).Left > ((PictureBox)Module.Get(sp3, "target5")).Left);
                 page3.buttonNext.PerformClick();
                 NPageNew2Form page4 = Open<NPageNew2Form>();
                 Assert.True(Module.Pump(() => page4.pictureBoxLaser.Image != null, 10000));
